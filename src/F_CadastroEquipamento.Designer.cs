@@ -898,7 +898,6 @@ namespace SelsaRia
             Controls.Add(panel1);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
             MaximizeBox = false;
-            MdiChildrenMinimizedAnchorBottom = false;
             Name = "F_CadastroEquipamento";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "Cadastro de equipamentos";

@@ -29,7 +29,7 @@ namespace SelsaRia
                 if (requestText.StartsWith("POST /API"))
                 {
                     // Processar a requisição POST
-                    Processar_ClienteAPI(requestText, clientSocket);
+                    ProcessRequest(requestText, clientSocket);
                 }
                 else if (requestText.StartsWith("POST /api/notifications/catra_event"))
                 {

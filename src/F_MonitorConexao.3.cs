@@ -22,7 +22,7 @@ namespace SelsaRia
             if (requestData.StartsWith("POST /API/device_is_alive"))
             {
                 // Responde a API de keepAlive informando que o dispositivo está ativo pra processar solicitações.
-                SendKeepAliveResponse(clientSocket);
+                SendEmptyResponse(clientSocket);
             }
             else if (requestData.StartsWith("POST /API/liberaIDBIO"))
             {
@@ -1017,7 +1017,7 @@ namespace SelsaRia
 
                 if (match.Success && long.TryParse(match.Groups[1].Value, out long componentId))
                 {
-                    componentIdString = DeviceComponent(componentId);
+                    componentIdString = ConverterIdParaTexto(componentId);
                 }
 
                 // Capturar o valor de "user_id"

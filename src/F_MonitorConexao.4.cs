@@ -11,7 +11,7 @@ namespace SelsaRia
 {
     public partial class F_MonitorConexao : Form
     {
-        private async void IniciarServidler()
+        private async void IniciarServidor()
         {
             // Cria o socket
             Socket serverSocket = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -34,10 +34,10 @@ namespace SelsaRia
             while (true) // Loop para aceitar várias conexões
             {
                 // Accept
-                Socket clientSocket = await az(serverSocket);
+                Socket clientSocket = await AceitarClienteAsync(serverSocket);
 
                 // Processa cada conexão em uma thread separada
-                ThreadPool.QueueUserWorkItem(ba, clientSocket);
+                ThreadPool.QueueUserWorkItem(TratarCliente, clientSocket);
             }
         }
 
@@ -114,7 +114,7 @@ namespace SelsaRia
             SendResponse(clientSocket, "HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
         }
 
-        internal static void SendAnswer(Socket clientSocket)
+        internal static void ProcessPostLiberacao(Socket clientSocket)
         {
             // Cria a resposta e converte para um array de bytes
             byte[] responseData = Encoding.UTF8.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {access_answer.Length}\r\n\r\n{access_answer}");

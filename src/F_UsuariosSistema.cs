@@ -621,7 +621,6 @@ public class F_UsuariosSistema : Form
         this.Controls.Add(this.panel5);
         this.FormBorderStyle = FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
-        this.MdiChildrenMinimizedAnchorBottom = false;
         this.MinimizeBox = false;
         this.Name = "F_UsuariosSistema";
         this.StartPosition = FormStartPosition.CenterScreen;

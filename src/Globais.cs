@@ -170,7 +170,7 @@ namespace SelsaRia
 
         public static string caminho = Environment.CurrentDirectory;
         public static string nomeBanco = "BancoSelsaRia.db";
-        public static string caminhoBanco = caminho + @"\DADOS\";
+        public static string caminhoBanco = System.IO.Path.Combine(caminho, "DADOS") + System.IO.Path.DirectorySeparatorChar;
 
         public static Boolean editandoFaixa = false;
         public static Boolean editandoHorario = false;

@@ -1,8 +1,4 @@
-using AForge.Video;
-using AForge.Video.DirectShow;
 using ClosedXML.Excel;
-using LiveCharts;
-using LiveCharts.Wpf;
 using MySqlX.XDevAPI;
 using Mysqlx.Resultset;
 using Newtonsoft.Json;
@@ -20,7 +16,6 @@ using System.Windows;
 using System.Windows.Forms;
 using ZXing;
 using ZXing.Common;
-using ZXing.Windows.Compatibility;
 
 namespace SelsaRia.UserControls
 {

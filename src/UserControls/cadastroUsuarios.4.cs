@@ -1,4 +1,3 @@
-using AForge.Video.DirectShow;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
