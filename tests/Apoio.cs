@@ -108,6 +108,16 @@ namespace SelsaRia.Tests
         public static void Texto(object o, string campo, string valor) => Campo<Control>(o, campo).Text = valor;
     }
 
+    /// <summary>Reads a device's state from the stand-in that tests/run.sh starts.</summary>
+    public static class Aparelhos
+    {
+        public static Newtonsoft.Json.Linq.JObject Estado(string ip, int porta = 80)
+        {
+            using (var c = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+                return Newtonsoft.Json.Linq.JObject.Parse(c.DownloadString($"http://{ip}:{porta}/estado"));
+        }
+    }
+
     /// <summary>Each test gets a new database made from the shipped schema in a temporary folder.</summary>
     public abstract class TesteComBanco : IDisposable
     {

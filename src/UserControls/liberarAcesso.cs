@@ -84,9 +84,9 @@ namespace SelsaRia.UserControls
                     string idFields = row.Cells[3].Value.ToString();
                     string nameFields = row.Cells[2].Value.ToString();
 
-                    // Each entry is packed as "ip|name" and split again below. An IP or name that
+                    // Each entry is packed as "ip|name|id" and split again below. An IP or name that
                     // contains '|' would shift the fields.
-                    listaIPs.Add(idFields + "|" + nameFields);
+                    listaIPs.Add(idFields + "|" + nameFields + "|" + row.Cells[1].Value);
                 }
             }
             if (valida == true)
@@ -102,6 +102,9 @@ namespace SelsaRia.UserControls
                         string equipamento2 = campos[1];
 
                         var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
+                        // Keeps only the ticked device's row (its ID is the third packed field).
+                        resultTeste2.DefaultView.RowFilter = "N_IDEQUIP = " + campos[2];
+                        resultTeste2 = resultTeste2.DefaultView.ToTable();
 
                         if (resultTeste2.Rows.Count > 0)
                         {
@@ -430,7 +433,7 @@ namespace SelsaRia.UserControls
                     string idFields = row.Cells[3].Value.ToString();
                     string nameFields = row.Cells[2].Value.ToString();
 
-                    listaIPs2.Add(idFields + "|" + nameFields);
+                    listaIPs2.Add(idFields + "|" + nameFields + "|" + row.Cells[1].Value);
                 }
             }
             if (valida == true)
@@ -444,6 +447,9 @@ namespace SelsaRia.UserControls
                         string equipamento2 = campos[1];
 
                         var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
+                        // Keeps only the ticked device's row (its ID is the third packed field).
+                        resultTeste2.DefaultView.RowFilter = "N_IDEQUIP = " + campos[2];
+                        resultTeste2 = resultTeste2.DefaultView.ToTable();
 
                         if (resultTeste2.Rows.Count > 0)
                         {
