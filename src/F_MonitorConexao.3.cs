@@ -61,6 +61,12 @@ namespace SelsaRia
                     SendResponse(clientSocket, httpResponseEquipamento);
 
                     Globais.idAluno = idLiberado.ToString();
+                    using (SQLiteConnection con = Banco.ConexaoBanco())
+                    using (SQLiteCommand cmd = new SQLiteCommand("SELECT T_DATAVALIDADE FROM tb_funcionarios WHERE N_IDFUNCIONARIO = @id", con))
+                    {
+                        cmd.Parameters.AddWithValue("@id", idLiberado);
+                        Globais.monitorVencimento = cmd.ExecuteScalar()?.ToString();
+                    }
 
                     //Verifica horário de acesso permitido.
                     DataTable retornaHorarioAcesso = Banco.RodaScript("SELECT N_IDHORARIO FROM tb_funcionarios WHERE N_IDFUNCIONARIO = '" + Globais.idAluno + "'");
@@ -193,7 +199,7 @@ namespace SelsaRia
                             ipEquip = row["N_IPEQUIPAMENTO"].ToString();
 
                             // Garantindo que o IP tenha 12 dígitos (adiciona zero no inicio se necessário)
-                            ipEquip = ipEquip.PadLeft(12, '0');
+                            ipEquip = string.Concat(ipEquip.Split('.').Select(p => p.PadLeft(3, '0'))).PadLeft(12, '0');
 
                             // Separa os 12 dígitos em 4 partes e garante que cada parte tenha um valor correto
                             string[] ipParts = new string[4];
@@ -442,7 +448,7 @@ namespace SelsaRia
                         idEquip = row["N_IDEQUIP"].ToString();
 
                         // Garante que o IP tem 12 dígitos (adiciona zero no início se necessário)
-                        ipEquip = ipEquip.PadLeft(12, '0');
+                        ipEquip = string.Concat(ipEquip.Split('.').Select(p => p.PadLeft(3, '0'))).PadLeft(12, '0');
 
                         // Separa os 12 dígitos em 4 partes e garante que cada parte tenha um valor correto
                         string[] ipParts = new string[4];
@@ -605,7 +611,7 @@ namespace SelsaRia
 
                     //Gerar registro de acesso, Insere o registro de acesso 
 
-                    Banco.RodaScript($"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('{idLiberado}', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{Globais.guardaIdEquip}', '{Globais.guardaTipoAcesso}')");
+                    Banco.RodaScript($"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('{idLiberado}', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{idEquip}', '{Globais.tipoDeAcesso}')");
 
 
                     // Limpar variáveis
@@ -805,7 +811,7 @@ namespace SelsaRia
                         idEquip = row["N_IDEQUIP"].ToString();
 
                         // Garante que o IP tem 12 dígitos (adiciona zero no início se necessário)
-                        ipEquip = ipEquip.PadLeft(12, '0');
+                        ipEquip = string.Concat(ipEquip.Split('.').Select(p => p.PadLeft(3, '0'))).PadLeft(12, '0');
 
                         // Separa os 12 dígitos em 4 partes e garante que cada parte tenha um valor correto
                         string[] ipParts = new string[4];
@@ -974,7 +980,7 @@ namespace SelsaRia
                     //-------------------------------------------------------------------------------------------------------------
 
                     // Insere o registro de acesso no banco de dados
-                    Banco.RodaScript($"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('{idLiberado}', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{Globais.guardaIdEquip}', '{Globais.guardaTipoAcesso}')");
+                    Banco.RodaScript($"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('{idLiberado}', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', '{idEquip}', '{Globais.tipoDeAcesso}')");
 
                     // Limpar variáveis
                     Globais.idAluno = "";
@@ -1040,7 +1046,7 @@ namespace SelsaRia
                 match = Regex.Match(requestData.ToString(), pattern);
                 if (match.Success)
                 {
-                    Globais.nomeAlunoReconhecido = match.Groups[1].Value; // Nome do aluno
+                    Globais.nomeAlunoReconhecido = WebUtility.UrlDecode(match.Groups[1].Value); // Nome do aluno
                 }
 
 

@@ -117,7 +117,7 @@ namespace SelsaRia
         internal static void ProcessPostLiberacao(Socket clientSocket)
         {
             // Cria a resposta e converte para um array de bytes
-            byte[] responseData = Encoding.UTF8.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {access_answer.Length}\r\n\r\n{access_answer}");
+            byte[] responseData = Encoding.UTF8.GetBytes($"HTTP/1.1 200 OK\r\nContent-Length: {Encoding.UTF8.GetByteCount(access_answer)}\r\n\r\n{access_answer}");
 
             // Envia a resposta de volta para o cliente
             clientSocket.Send(responseData);

@@ -70,7 +70,7 @@ namespace SelsaRia {
 
             using (var sessionRequest = new HttpClient()) {
                 try {
-                    Uri uri = new Uri("http://" + Uri.EscapeDataString(IPEquipamento) + "/login.fcgi");
+                    Uri uri = new Uri("http://" + IPEquipamento + "login.fcgi");
 
                     string jsonRequestString = $"{{\"login\": \"admin\",\"password\": \"admin\"}}";
                     var content = new StringContent(jsonRequestString, System.Text.Encoding.UTF8);
@@ -302,7 +302,7 @@ namespace SelsaRia {
             if (funcionario.Rows.Count > 0) {
                 string cpfString = funcionario.Rows[0]["T_CPF"].ToString();
                 string nomeString = funcionario.Rows[0]["T_NOMECOMPLETO"].ToString();
-                string caminhoStringCompleto = Path.Combine(System.Environment.CurrentDirectory, "DADOS\\WEBCAM\\", idRecebido.ToString() + "_" + cpfString + ".jpg");
+                string caminhoStringCompleto = Path.Combine(System.Environment.CurrentDirectory, "DADOS", "WEBCAM", idRecebido.ToString() + "_" + cpfString + ".jpg");
                 string defaultImagePath = Path.Combine(Application.StartupPath, "DADOS", "IMG", "aluno300x300.png");
 
                 lb_nome.Invoke((MethodInvoker)(() => {
