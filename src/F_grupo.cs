@@ -36,6 +36,7 @@ namespace SelsaRia
 
         private void btn_novo_Click(object sender, EventArgs e)
         {
+            Globais.editandoGrupo = false;
             btn_novo.Enabled = false;
             btn_salvar.Enabled = true;
             btn_editar.Enabled = false;
@@ -48,12 +49,12 @@ namespace SelsaRia
         private void btn_salvar_Click(object sender, EventArgs e)
         {
             string nomeGrupo = tb_nomeGrupo.Text.Replace("'", "''");
-            if (Globais.editandoFuncao == false)
+            if (Globais.editandoGrupo == false)
             {
                 Banco.RodaScript($"INSERT INTO tb_grupo (T_NOMEGRUPO) VALUES ('{nomeGrupo}')");
                 MessageBox.Show("Grupo salvo com sucesso!");
                 buscaGrupo();
-                Globais.editandoFuncao = false;
+                Globais.editandoGrupo = false;
                 btn_novo.Enabled = true;
                 btn_salvar.Enabled = false;
                 btn_editar.Enabled = false;
@@ -69,7 +70,7 @@ namespace SelsaRia
                 Banco.RodaScript($"UPDATE tb_grupo SET T_NOMEGRUPO = '{nomeGrupo}' WHERE N_IDGRUPO = '{tb_id.Text}'");
                 MessageBox.Show("Grupo atualizado com sucesso!");
                 buscaGrupo();
-                Globais.editandoFuncao = false;
+                Globais.editandoGrupo = false;
                 btn_novo.Enabled = true;
                 btn_salvar.Enabled = false;
                 btn_editar.Enabled = false;
@@ -84,7 +85,7 @@ namespace SelsaRia
 
         private void btn_editar_Click(object sender, EventArgs e)
         {
-            Globais.editandoFuncao = true;
+            Globais.editandoGrupo = true;
             btn_novo.Enabled = false;
             btn_salvar.Enabled = true;
             btn_editar.Enabled = false;
@@ -118,7 +119,7 @@ namespace SelsaRia
             {
                 Banco.RodaScript($"DELETE FROM tb_grupo WHERE N_IDGRUPO = '{tb_id.Text}'");
                 MessageBox.Show("Exclusão realizada com sucesso!");
-                buscaGrupo();
+                F_excluirEmUso_FormClosedEvent(sender, e);
             }
         }
         private void F_excluirEmUso_FormClosedEvent(object sender, EventArgs e)
@@ -136,7 +137,7 @@ namespace SelsaRia
         }
         private void btn_cancelar_Click(object sender, EventArgs e)
         {
-            Globais.editandoFuncao = false;
+            Globais.editandoGrupo = false;
             btn_novo.Enabled = true;
             btn_salvar.Enabled = false;
             btn_editar.Enabled = false;
