@@ -18,6 +18,8 @@ namespace SelsaRia
             this.Size = new System.Drawing.Size(1280, 760);
             pn_conteudo.Dock = DockStyle.Fill;
             menu.Items.Add("Usuários do sistema", null, (s, e) => new F_UsuariosSistema().ShowDialog());
+            menu.Items.Add("Grupos", null, (s, e) => new F_grupo().ShowDialog());
+            menu.Items.Add("Regras de acesso", null, (s, e) => new F_regrasDeAcesso().ShowDialog());
             menu.Items.Add("Monitor", null, (s, e) => new F_MonitorConexao().Show());
             menu.Items.Add("Liberar acesso", null, (s, e) => MostrarControle(new liberarAcesso()));
             this.Controls.Add(pn_conteudo);
