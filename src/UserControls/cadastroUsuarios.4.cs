@@ -204,12 +204,12 @@ namespace SelsaRia.UserControls
             CPF.Text= dgv_buscaUsuario.SelectedRows[0].Cells[2].Value.ToString();
             try
             {
-           cb_empresa.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[3].Value.ToString();
-            cb_horario.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[5].Value.ToString();
-            cb_regraDeAcesso.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[6].Value.ToString();
-            cb_departamento.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[7].Value.ToString();
-            cb_funcao.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[8].Value.ToString();
-            cb_grupo.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[17].Value.ToString();
+           cb_empresa.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[3].Value;
+            cb_horario.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[5].Value;
+            cb_regraDeAcesso.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[6].Value;
+            cb_departamento.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[7].Value;
+            cb_funcao.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[8].Value;
+            cb_grupo.SelectedValue = dgv_buscaUsuario.SelectedRows[0].Cells[17].Value;
             }
             catch
             { }

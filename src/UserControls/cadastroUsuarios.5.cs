@@ -20,7 +20,7 @@ namespace SelsaRia.UserControls
         private async void EnviarParaJallevo(string urlDevice, string nomeEquipErro)
         {
             string webhookUrl = $"http://{urlDevice.Replace("/", "")}:80/salvaUsuario?" +
-                 $"id={Uri.EscapeDataString(tb_idEnvio.Text)}&nome={Uri.EscapeDataString(tb_nomeEnvio.Text)}&cartao={null}&senha={Uri.EscapeDataString(tb_senha.Text)}";
+                 $"id={Uri.EscapeDataString(recebeID)}&nome={Uri.EscapeDataString(recebeNome)}&cartao={null}&senha={Uri.EscapeDataString(recebeSenha)}";
 
             using (HttpClient client = new HttpClient())
             {
@@ -84,7 +84,7 @@ namespace SelsaRia.UserControls
         {
             try
             {
-                RealizarLogin(urlDevice, nomeEquipErro);
+                RealizarLogin(urlDevice + "/", nomeEquipErro);
 
                 tb_logEnvio.Text += $"\r\n[{DateTime.Now}]  Enviando aluno para equipamento: {nomeEquipErro}";
 
@@ -104,7 +104,7 @@ namespace SelsaRia.UserControls
         private async void updateParaJallevo(string urlDevice, string nomeEquipErro)
         {
             string webhookUrl = $"http://{urlDevice.Replace("/", "")}:80/updateUsuario?" +
-                $"id={Uri.EscapeDataString($"{Globais.idAlunoUpdate}")}&nome={Uri.EscapeDataString($"{Globais.nomeAlunoUpdate}")}&cartao={null}&senha={Uri.EscapeDataString($"{Globais.senhaAlunoUpdate}")}";
+                $"id={Uri.EscapeDataString($"{recebeID}")}&nome={Uri.EscapeDataString($"{recebeNome}")}&cartao={null}&senha={Uri.EscapeDataString($"{recebeSenha}")}";
 
             using (HttpClient client = new HttpClient())
             {
