@@ -20,6 +20,7 @@ namespace SelsaRia.Tests
     {
         static Form host;
         static readonly List<Func<Form, bool>> respostas = new List<Func<Form, bool>>();
+        static readonly HashSet<Form> vistos = new HashSet<Form>();
         public static readonly List<string> Mensagens = new List<string>();
         const BindingFlags Todos = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -47,6 +48,7 @@ namespace SelsaRia.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
+                vistos.Add(f);
                 if (f.GetType().Name == "MessageBoxForm")
                 {
                     Mensagens.Add(Campo<string>(f, "msgbox_text") ?? f.Text);
@@ -72,6 +74,23 @@ namespace SelsaRia.Tests
             host.Invoke(new Action(() => { try { acao(); } catch (Exception e) { erro = e; } }));
             if (erro != null) ExceptionDispatchInfo.Capture(erro).Throw();
         }
+
+        /// <summary>
+        /// Disposes the forms of a test, dialogs first: under Mono a form left to the finalizer
+        /// can throw there and end the run. A monitor's photo timer is stopped first, since it
+        /// would still call the form.
+        /// </summary>
+        public static void Limpar() => Run(() =>
+        {
+            var formas = vistos.Concat(Application.OpenForms.Cast<Form>()).Where(f => f != host && !f.IsDisposed)
+                .Distinct().OrderBy(f => f.Modal || f.Owner != null ? 0 : 1).ToList();
+            foreach (Form f in formas)
+            {
+                if (f is F_MonitorConexao) Campo<System.Threading.Timer>(f, "fotoTimer")?.Dispose();
+                f.Dispose();
+            }
+            vistos.Clear();
+        });
 
         public static T Run<T>(Func<T> f) { T r = default; Run(() => { r = f(); }); return r; }
 
@@ -139,10 +158,7 @@ namespace SelsaRia.Tests
 
         public virtual void Dispose()
         {
-            Ui.Run(() =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Namespace.StartsWith("SelsaRia") && !(f.GetType().Namespace.EndsWith("Tests"))).ToList()) f.Dispose();
-            });
+            Ui.Limpar();
         }
     }
 }
