@@ -3,6 +3,7 @@ using System.Data;
 using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using Globais = SelsaRia.Globais;
 
 namespace SelsaRia
@@ -58,6 +59,137 @@ namespace SelsaRia
                     // appended to tb_log directly.
                     AddLog(ex.ToString());
                 }
+            }
+        }
+
+        /// <summary>
+        /// Models 4 and 5 take the server through salvaOperacao; the others through
+        /// CadastrarServidor, which reads the device from urlDevice and its name from
+        /// Globais.nomeEquip.
+        /// </summary>
+        private void btn_configuraOnline_Click(object sender, EventArgs e)
+        {
+            if (cb_Modelos.SelectedItem is DataRowView dataRowView)
+            {
+                switch (Convert.ToInt32(dataRowView["N_IDMODELO"]))
+                {
+                    case 4:
+                    case 5:
+                        configuraServidorJallevo();
+                        break;
+                    default:
+                        urlDevice = mtb_controladora.Text + "/";
+                        Globais.nomeEquip = tb_nomeEquipamento.Text;
+                        CadastrarServidor();
+                        break;
+                }
+            }
+        }
+
+        private async void CadastrarServidor()
+        {
+            try
+            {
+                tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {Globais.nomeEquip}";
+
+                // Login no equipamento
+                string loginResponse = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+
+                if (loginResponse.Contains("session"))
+                {
+                    // With a reply like {"session":"abc"}, splitting on double quotes gives ["{",
+                    // "session", ":", "abc", "}"], so index 3 is the session token. If the reply
+                    // has no "session", the previous session value is reused for the calls below.
+                    session = loginResponse.Split('"')[3];
+                    tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
+                }
+
+                tb_log.Text += $"\r\n[{DateTime.Now}] Enviando servidor para o equipamento: {Globais.nomeEquip}";
+
+                // Cadastra o servidor no equipamento
+                string deviceJson = "{\"object\":\"devices\",\"values\":[{\"name\":\"Servidor Acesso Jallevo\",\"ip\":\"http://" + Globais.ipServer + ":" + Globais.serverPort.ToString() + "/API\",\"public_key\":\"\"}]}";
+                JArray ids = JObject.Parse(ApiControlId.WebJson.Send("http://" + urlDevice + "create_objects", deviceJson, session))["ids"] as JArray;
+
+                // If no ids come back, Globais.guardaDevice keeps its earlier value, and that
+                // value is sent as server_id below.
+                if (ids != null && ids.Count > 0)
+                {
+                    Globais.guardaDevice = ids[0].ToString();
+                    // Keeps only the digit characters of the returned id, so the server_id sent to
+                    // the device is purely numeric.
+                    Globais.guardaDevice = new string(Globais.guardaDevice.Where(char.IsDigit).ToArray());
+                }
+
+                // Define o servidor para identificação online
+                string onlineJson = "{\"online_client\":{\"server_id\":\"" + Globais.guardaDevice + "\"}}";
+                ApiControlId.WebJson.Send("http://" + urlDevice + "set_configuration", onlineJson, session);
+
+                string generalJson = "{\"general\":{\"local_identification\":\"1\"}}";
+                ApiControlId.WebJson.Send("http://" + urlDevice + "set_configuration", generalJson, session);
+
+                tb_log.Text += $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Globais.nomeEquip}\r\n";
+            }
+            catch (Exception)
+            {
+                // Any failure stops the remaining steps, but steps already sent stay applied on
+                // the device.
+                tb_log.Text += $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Globais.nomeEquip}\r\n";
+            }
+        }
+
+        private void btn_enviarData_Click(object sender, EventArgs e)
+        {
+            if (cb_Modelos.SelectedItem is DataRowView dataRowView)
+            {
+                switch (Convert.ToInt32(dataRowView["N_IDMODELO"]))
+                {
+                    case 4:
+                    case 5:
+                        enviaDataJallevo();
+                        break;
+                    default:
+                        enviaDataControlID();
+                        break;
+                }
+            }
+        }
+
+        private void enviaDataControlID()
+        {
+            string nomeEquipErro = tb_nomeEquipamento.Text;
+            DateTime agora = DateTime.Now;
+            try
+            {
+                string url = "http://" + mtb_controladora.Text + "/";
+                session = ApiControlId.WebJson.Send(url + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null).Split('"')[3];
+                string json = $"{{\"day\":{agora.Day},\"month\":{agora.Month},\"year\":{agora.Year},\"hour\":{agora.Hour},\"minute\":{agora.Minute},\"second\":{agora.Second}}}";
+                ApiControlId.WebJson.Send(url + "set_system_time", json, session);
+                tb_log.Text += $"\r\n[{DateTime.Now}] Data e hora enviadas com sucesso no equipamento: {nomeEquipErro}\r\n";
+            }
+            catch (Exception)
+            {
+                tb_log.Text += $"\r\n[{DateTime.Now}] Erro ao enviar data e hora no equipamento: {nomeEquipErro}\r\n";
+            }
+        }
+
+        private async void enviaDataJallevo()
+        {
+            string nomeEquipErro = tb_nomeEquipamento.Text;
+            DateTime agora = DateTime.Now;
+            string url = $"http://{mtb_controladora.Text}:{tb_Porta.Text}/setDataHora?data={agora:dd'/'MM'/'yyyy}&hora={agora:HH':'mm':'ss}";
+            try
+            {
+                using (HttpClient client = new HttpClient())
+                {
+                    HttpResponseMessage response = await client.PostAsync(url, new StringContent(""));
+                    tb_log.Text += response.IsSuccessStatusCode
+                        ? $"\r\n[{DateTime.Now}] Data e hora enviadas com sucesso no equipamento: {nomeEquipErro}\r\n"
+                        : $"\r\n[{DateTime.Now}] Erro ao enviar data e hora no equipamento: {nomeEquipErro}\r\n";
+                }
+            }
+            catch (Exception ex)
+            {
+                AddLog(ex.ToString());
             }
         }
 

@@ -65,7 +65,7 @@ namespace SelsaRia
                     if (modeloRegistrado.Rows.Count > 0)
                     {
                         var row = modeloRegistrado.Rows[0];
-                        cb_Modelos.SelectedValue = row["N_SIDMODELO"].ToString();
+                        cb_Modelos.SelectedValue = row["N_SIDMODELO"];
                         modelo = row["N_SIDMODELO"].ToString();
                     }
                     else
@@ -126,7 +126,7 @@ namespace SelsaRia
                     if (modeloRegistrado.Rows.Count > 0)
                     {
                         var row = modeloRegistrado.Rows[0];
-                        cb_Modelos.SelectedValue = row["N_SIDMODELO"].ToString();
+                        cb_Modelos.SelectedValue = row["N_SIDMODELO"];
                         modelo = row["N_SIDMODELO"].ToString();
                     }
                     else
@@ -187,7 +187,7 @@ namespace SelsaRia
                     if (modeloRegistrado.Rows.Count > 0)
                     {
                         var row = modeloRegistrado.Rows[0];
-                        cb_Modelos.SelectedValue = row["N_SIDMODELO"].ToString();
+                        cb_Modelos.SelectedValue = row["N_SIDMODELO"];
                         modelo = row["N_SIDMODELO"].ToString();
                     }
                     else

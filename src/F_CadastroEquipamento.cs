@@ -1,8 +1,10 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
+using ComboboxItem = SelsaRia.UserControls.liberarAcesso.ComboboxItem;
 
 namespace SelsaRia {
     public partial class F_CadastroEquipamento : Form {
@@ -516,10 +518,11 @@ namespace SelsaRia {
         }
 
         /// <summary>
-        /// Runs only after a successful insert or update. It resets the form to the idle state,
-        /// with only "novo" enabled and the grids re-enabled. editandoEquip returns to 0.
+        /// Runs after a successful insert or update, and without the message from Cancelar and
+        /// Excluir. It resets the form to the idle state, with only "novo" enabled and the grids
+        /// re-enabled. editandoEquip returns to 0.
         /// </summary>
-        private void botoesSalvar() {
+        private void botoesSalvar(bool mostraMensagem = true) {
             tb_nomeEquipamento.Enabled = false;
             tb_ID.Enabled = false;
             cb_Modelos.Enabled = false;
@@ -574,9 +577,68 @@ namespace SelsaRia {
             dgv_FacialControladora.Enabled = true;
             dgv_duplaFacialControladora.Enabled = true;
 
-            MessageBox.Show("Salvo com sucesso");
+            if (mostraMensagem) {
+                MessageBox.Show("Salvo com sucesso");
+            }
+        }
 
+        private void btn_novo_Click(object sender, EventArgs e) {
+            editandoEquip = 2;
+            tb_ID.Enabled = true;
+            habilitaEdicao();
+        }
 
+        private void btn_editar_Click(object sender, EventArgs e) {
+            editandoEquip = 1;
+            btn_excluir.Enabled = true;
+            habilitaEdicao();
+        }
+
+        private void habilitaEdicao() {
+            tb_nomeEquipamento.Enabled = true;
+            cb_Modelos.Enabled = true;
+            tb_Porta.Enabled = true;
+            tb_UsuarioEquip.Enabled = true;
+            tb_SenhaEquip.Enabled = true;
+
+            btn_novo.Enabled = false;
+            btn_editar.Enabled = false;
+            btn_salvar.Enabled = true;
+            btn_cancelar.Visible = true;
+            btn_cancelar.Enabled = true;
+
+            dgv_comum.Enabled = false;
+            dgv_FacialControladora.Enabled = false;
+            dgv_duplaFacialControladora.Enabled = false;
+            ativaCampos();
+        }
+
+        private void btn_cancelar_Click(object sender, EventArgs e) {
+            botoesSalvar(false);
+        }
+
+        private void btn_Fechar_Click(object sender, EventArgs e) {
+            Close();
+        }
+
+        private void btn_excluir_Click(object sender, EventArgs e) {
+            Globais.nomeCampo = "excluir";
+            Globais.nomeForm = "o equipamento";
+            new F_ConfirmaDecisao().ShowDialog();
+
+            if (Globais.confirmaDecisao) {
+                using (SQLiteConnection con = Banco.ConexaoBanco())
+                using (SQLiteCommand cmd = new SQLiteCommand("DELETE FROM tb_equipamento WHERE N_IDEQUIP = @id; DELETE FROM tb_savemodelo WHERE N_IDEQUIPAMENTO = @id", con)) {
+                    cmd.Parameters.AddWithValue("@id", tb_ID.Text);
+                    cmd.ExecuteNonQuery();
+                }
+                carrega_dgv_comum();
+                carrega_dgv_facialControladora();
+                carrega_dgv_duplaFacialControladora();
+                botoesSalvar(false);
+                MessageBox.Show("Exclusão realizada com sucesso!");
+            }
+            Globais.confirmaDecisao = false;
         }
         /// <summary>
         /// The equipment row is inserted first and the model link second. If the second insert

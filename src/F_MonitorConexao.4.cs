@@ -41,57 +41,6 @@ namespace SelsaRia
             }
         }
 
-        private async void CadastrarServidor()
-        {
-            try
-            {
-                tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {Globais.nomeEquip}";
-
-                // Login no equipamento
-                string loginResponse = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
-
-                if (loginResponse.Contains("session"))
-                {
-                    // With a reply like {"session":"abc"}, splitting on double quotes gives ["{",
-                    // "session", ":", "abc", "}"], so index 3 is the session token. If the reply
-                    // has no "session", the previous session value is reused for the calls below.
-                    session = loginResponse.Split('"')[3];
-                    tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
-                }
-
-                tb_log.Text += $"\r\n[{DateTime.Now}] Enviando servidor para o equipamento: {Globais.nomeEquip}";
-
-                // Cadastra o servidor no equipamento
-                string deviceJson = "{\"object\":\"devices\",\"values\":[{\"name\":\"Servidor Acesso Jallevo\",\"ip\":\"http://" + Globais.ipServer + ":" + Globais.serverPort.ToString() + "/API\",\"public_key\":\"\"}]}";
-                JArray ids = JObject.Parse(ApiControlId.WebJson.Send("http://" + urlDevice + "create_objects", deviceJson, session))["ids"] as JArray;
-
-                // If no ids come back, Globais.guardaDevice keeps its earlier value, and that
-                // value is sent as server_id below.
-                if (ids != null && ids.Count > 0)
-                {
-                    Globais.guardaDevice = ids[0].ToString();
-                    // Keeps only the digit characters of the returned id, so the server_id sent to
-                    // the device is purely numeric.
-                    Globais.guardaDevice = new string(Globais.guardaDevice.Where(char.IsDigit).ToArray());
-                }
-
-                // Define o servidor para identificação online
-                string onlineJson = "{\"online_client\":{\"server_id\":\"" + Globais.guardaDevice + "\"}}";
-                ApiControlId.WebJson.Send("http://" + urlDevice + "set_configuration", onlineJson, session);
-
-                string generalJson = "{\"general\":{\"local_identification\":\"1\"}}";
-                ApiControlId.WebJson.Send("http://" + urlDevice + "set_configuration", generalJson, session);
-
-                tb_log.Text += $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Globais.nomeEquip}\r\n";
-            }
-            catch (Exception)
-            {
-                // Any failure stops the remaining steps, but steps already sent stay applied on
-                // the device.
-                tb_log.Text += $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Globais.nomeEquip}\r\n";
-            }
-        }
-
         /// <summary>
         /// Turns the three high bytes into characters and the low byte into its decimal number,
         /// e.g. 0x41424305 gives "41424305", so 'A', 'B', 'C' and 5 make "ABC5".

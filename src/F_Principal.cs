@@ -20,6 +20,7 @@ namespace SelsaRia
             menu.Items.Add("Usuários do sistema", null, (s, e) => new F_UsuariosSistema().ShowDialog());
             menu.Items.Add("Monitor", null, (s, e) => new F_MonitorConexao().Show());
             menu.Items.Add("Liberar acesso", null, (s, e) => MostrarControle(new liberarAcesso()));
+            menu.Items.Add("Equipamentos", null, (s, e) => new F_CadastroEquipamento().ShowDialog());
             this.Controls.Add(pn_conteudo);
             this.Controls.Add(menu);
             this.MainMenuStrip = menu;
