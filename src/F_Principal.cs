@@ -22,6 +22,7 @@ namespace SelsaRia
             menu.Items.Add("Regras de acesso", null, (s, e) => new F_regrasDeAcesso().ShowDialog());
             menu.Items.Add("Monitor", null, (s, e) => new F_MonitorConexao().Show());
             menu.Items.Add("Liberar acesso", null, (s, e) => MostrarControle(new liberarAcesso()));
+            menu.Items.Add("Equipamentos", null, (s, e) => new F_CadastroEquipamento().ShowDialog());
             menu.Items.Add("Cadastro de usuários", null, (s, e) => MostrarControle(new cadastroUsuarios()));
             this.Controls.Add(pn_conteudo);
             this.Controls.Add(menu);

@@ -77,8 +77,7 @@ namespace SelsaRia.Tests
 
         /// <summary>
         /// Disposes the forms of a test, dialogs first: under Mono a form left to the finalizer
-        /// can throw there and end the run. A monitor's photo timer is stopped first, since it
-        /// would still call the form.
+        /// can throw there and end the run.
         /// </summary>
         public static void Limpar() => Run(() =>
         {
@@ -86,7 +85,6 @@ namespace SelsaRia.Tests
                 .Distinct().OrderBy(f => f.Modal || f.Owner != null ? 0 : 1).ToList();
             foreach (Form f in formas)
             {
-                if (f is F_MonitorConexao) Campo<System.Threading.Timer>(f, "fotoTimer")?.Dispose();
                 f.Dispose();
             }
             vistos.Clear();
@@ -158,6 +156,9 @@ namespace SelsaRia.Tests
 
         public virtual void Dispose()
         {
+            // A monitor that showed a photo clears it 8 s later through the form: wait for that.
+            if (Ui.Run(() => Application.OpenForms.OfType<F_MonitorConexao>().Any(m => Ui.Campo<System.Threading.Timer>(m, "fotoTimer") != null)))
+                Thread.Sleep(8500);
             Ui.Limpar();
         }
     }

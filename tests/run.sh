@@ -16,4 +16,4 @@ unshare -rn bash -c '
   trap "kill $!" EXIT
   cd tests/bin/Debug/net48
   xvfb-run -a -s "-screen 0 1280x800x24" env MONO_IOMAP=all LANG=pt_BR.UTF-8 \
-    mono xunit.console.exe SelsaRia.Tests.dll -noappdomain -parallel none -xml ../../../resultado.xml'
+    mono --debug xunit.console.exe SelsaRia.Tests.dll -noappdomain -parallel none -xml ../../../resultado.xml'
