@@ -145,16 +145,16 @@ namespace SelsaRia
                 {
                     case 4:
                     case 5:
-                        enviaDataJallevo();
+                        enviaDataPorta();
                         break;
                     default:
-                        enviaDataControlID();
+                        enviaDataJson();
                         break;
                 }
             }
         }
 
-        private void enviaDataControlID()
+        private void enviaDataJson()
         {
             string nomeEquipErro = tb_nomeEquipamento.Text;
             DateTime agora = DateTime.Now;
@@ -172,7 +172,7 @@ namespace SelsaRia
             }
         }
 
-        private async void enviaDataJallevo()
+        private async void enviaDataPorta()
         {
             string nomeEquipErro = tb_nomeEquipamento.Text;
             DateTime agora = DateTime.Now;
