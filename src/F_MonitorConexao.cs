@@ -382,15 +382,13 @@ namespace SelsaRia {
         /// <summary>
         /// Moves the text in Globais.textoLog into the log box on the UI thread. Code that runs on
         /// a background thread or during startup appends to that string instead of touching the
-        /// control.
+        /// control. The strings are taken and emptied before the slow update of the box, so text
+        /// that the server thread writes meanwhile waits for the next tick instead of being lost.
         /// </summary>
         private void timer1_Tick_1(object sender, EventArgs e) {
             lb_relogio.Text = DateTime.Now.ToString(); //carrega o horario no formato
             if (Globais.textoLog != "") {
-                tb_log.Text += Globais.guardaIPequipamentoMonitor;
-                tb_log.Text += Globais.textoLog;
-                Globais.textoLog = "";
-                Globais.guardaIPequipamentoMonitor = "";
+                tb_log.Text += Interlocked.Exchange(ref Globais.guardaIPequipamentoMonitor, "") + Interlocked.Exchange(ref Globais.textoLog, "");
             }
         }
         private void F_MonitorConexao_FormClosing(object sender, FormClosingEventArgs e) {
