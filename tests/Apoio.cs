@@ -146,7 +146,7 @@ namespace SelsaRia.Tests
             Directory.SetCurrentDirectory(pasta);
             Globais.caminho = pasta;
             Globais.caminhoBanco = Path.Combine(pasta, "DADOS") + Path.DirectorySeparatorChar;
-            Banco.RodaScript(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(TesteComBanco).Assembly.Location), "DADOS", "schema.sql")));
+            Program.CriarBanco();
             Ui.Run(() => Ui.Mensagens.Clear());
         }
 

@@ -49,7 +49,6 @@ namespace SelsaRia.Tests
             }
         }
 
-        static JObject Estado(string ip) => JObject.Parse(new WebClient().DownloadString($"http://{ip}/estado"));
 
         static string Corpo(string resposta) => resposta.Substring(resposta.IndexOf('\n') + 1);
 
@@ -62,13 +61,13 @@ namespace SelsaRia.Tests
         {
             Pessoa(5, "Ana", creditoAtivo: 1, creditos: 4);
             Sql("UPDATE tb_funcionarios SET N_DIAMES = 1, N_CREDITODISPONIVEL = 0 WHERE N_IDFUNCIONARIO = 5");
-            var antes = Estado("127.0.0.3")["contadores"];
+            var antes = Aparelhos.Estado("127.0.0.3")["contadores"];
             Conectar(4);
 
             Assert.True(NoLog($"IP do Servidor: {Globais.ipServer}:{Globais.serverPort}"));
-            Assert.True(Ui.Esperar(() => Estado("127.0.0.2").Value<string>("servidorOnline") == $"http://{Globais.ipServer}:{Globais.serverPort}/API"));
-            Assert.True(Ui.Esperar(() => Estado("127.0.0.3")["contadores"].Value<int?>("/salvaOperacao") > (antes.Value<int?>("/salvaOperacao") ?? 0)));
-            Assert.Equal("1", Estado("127.0.0.3").Value<string>("online"));
+            Assert.True(Ui.Esperar(() => Aparelhos.Estado("127.0.0.2").Value<string>("servidorOnline") == $"http://{Globais.ipServer}:{Globais.serverPort}/API"));
+            Assert.True(Ui.Esperar(() => Aparelhos.Estado("127.0.0.3")["contadores"].Value<int?>("/salvaOperacao") > (antes.Value<int?>("/salvaOperacao") ?? 0)));
+            Assert.Equal("1", Aparelhos.Estado("127.0.0.3").Value<string>("online"));
             Assert.True(NoLog("Servidor cadastrado com sucesso no equipamento"));
             Assert.DoesNotContain("Erro", Ui.Run(() => Ui.Campo<RichTextBox>(monitor, "tb_log").Text));
             Assert.False(Ui.Run(() => Ui.Campo<Button>(monitor, "btn_conectar").Enabled));
@@ -152,12 +151,12 @@ namespace SelsaRia.Tests
         {
             Pessoa(5, "Ana", validade: System.DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
             Conectar(4, sentido1: 3);
-            int antes = Estado("127.0.0.3")["liberacoes"].Count();
+            int antes = Aparelhos.Estado("127.0.0.3")["liberacoes"].Count();
 
             Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=5")));
             Assert.Equal("1 Liberado", Acesso("5"));
-            Assert.True(Ui.Esperar(() => Estado("127.0.0.3")["liberacoes"].Count() > antes));
-            var l = Estado("127.0.0.3")["liberacoes"].Last();
+            Assert.True(Ui.Esperar(() => Aparelhos.Estado("127.0.0.3")["liberacoes"].Count() > antes));
+            var l = Aparelhos.Estado("127.0.0.3")["liberacoes"].Last();
             Assert.Equal("liberacaoGiro", l.Value<string>("origem"));
             Assert.Equal("3", l.Value<string>("sentido"));
         }

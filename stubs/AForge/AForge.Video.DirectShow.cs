@@ -47,15 +47,12 @@ namespace AForge.Video.DirectShow
         private Thread thread;
         private volatile bool parar;
 
-        public VideoCaptureDevice(string deviceMoniker) { Source = deviceMoniker; }
+        public VideoCaptureDevice(string deviceMoniker) { }
 
         public event AForge.Video.NewFrameEventHandler NewFrame;
-        public string Source { get; }
-        public bool IsRunning => thread != null && thread.IsAlive;
 
         public void Start()
         {
-            if (IsRunning) return;
             parar = false;
             thread = new Thread(Gerar) { IsBackground = true };
             thread.Start();
@@ -68,8 +65,6 @@ namespace AForge.Video.DirectShow
             SignalToStop();
             thread?.Join();
         }
-
-        public void Stop() => WaitForStop();
 
         private void Gerar()
         {

@@ -80,9 +80,6 @@ class Aparelho(string ip, bool bio)
 
         switch (nome)
         {
-            case "logout":
-                sessoes.Remove(ses ?? "");
-                return Json(200, "{}");
             case "set_configuration":
                 if (c is not JsonObject novo) return Json(400, "{\"error\":\"object expected\"}");
                 Mesclar(config, novo);
@@ -112,12 +109,6 @@ class Aparelho(string ip, bool bio)
                     ids.Add(id);
                 }
                 return Json(200, new JsonObject { ["ids"] = ids }.ToJsonString());
-            }
-            case "load_objects":
-            {
-                string obj = Txt(c?["object"]) ?? "";
-                var achados = new JsonArray(Onde(obj, c).Select(o => (JsonNode)o.DeepClone()).ToArray());
-                return Json(200, new JsonObject { [obj] = achados }.ToJsonString());
             }
             case "modify_objects":
             {
