@@ -62,10 +62,10 @@ namespace SelsaRia
 
                     Globais.idAluno = idLiberado.ToString();
                     using (SQLiteConnection con = Banco.ConexaoBanco())
-                    using (SQLiteCommand cmd = new SQLiteCommand("SELECT T_DATAVALIDADE FROM tb_funcionarios WHERE N_IDFUNCIONARIO = @id", con))
+                    using (SQLiteCommand cmd = new SQLiteCommand("SELECT T_DATAVALIDADE FROM tb_funcionarios WHERE N_IDFUNCIONARIO = @id AND N_VALIDADEATIVA = 1", con))
                     {
                         cmd.Parameters.AddWithValue("@id", idLiberado);
-                        Globais.monitorVencimento = cmd.ExecuteScalar()?.ToString();
+                        Globais.monitorVencimento = cmd.ExecuteScalar()?.ToString() ?? DateTime.MaxValue.ToString("dd/MM/yyyy"); // Validade desativada: a data não vence
                     }
 
                     //Verifica horário de acesso permitido.
@@ -558,7 +558,7 @@ namespace SelsaRia
                         validadePermitida = true;
                     }
                     //-------------------------------------------------------------------------------------------------------------
-                    if (creditoPermitido & validadePermitida)
+                    if (creditoPermitido & validadePermitida & desativadoUsuario == "1" & resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }
@@ -927,7 +927,7 @@ namespace SelsaRia
                     }
 
                     // Finalização da validação
-                    if (creditoPermitido && validadePermitida)
+                    if (creditoPermitido && validadePermitida && desativadoUsuario == "1" && resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }

@@ -287,7 +287,7 @@ namespace SelsaRia {
             DateTime novaDataRenovacao = dataRenovacaoAnterior.AddDays(30);
 
             // Atualiza no banco de dados
-            Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = {credito}, T_DATARENOVACAOCREDITO = '{novaDataRenovacao:yyyy-MM-dd}' WHERE N_IDFUNCIONARIO = {id}");
+            Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = {credito}, T_DATARENOVACAOCREDITO = '{novaDataRenovacao:dd/MM/yyyy}' WHERE N_IDFUNCIONARIO = {id}");
 
             // Log para depuração
             Globais.textoLog += $"\r\nCréditos atualizados para o funcionário ID: {id}, Quantidade: {credito}, Nova Data de Renovação: {novaDataRenovacao.ToShortDateString()}";

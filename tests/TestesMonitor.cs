@@ -147,9 +147,59 @@ namespace SelsaRia.Tests
         }
 
         [Fact]
+        public void AcessoESenhaNegamPessoaInativaOuSemARegraDoAparelho()
+        {
+            Pessoa(5, "Inativa");
+            Pessoa(6, "Sem regra");
+            Sql("UPDATE tb_funcionarios SET N_ATIVO = 2 WHERE N_IDFUNCIONARIO = 5; INSERT INTO tb_regrasDeAcesso VALUES (2, 'Nenhum'); UPDATE tb_funcionarios SET N_IDREGRADEACESSO = 2 WHERE N_IDFUNCIONARIO = 6");
+            Conectar(4, sentido1: 2);
+
+            foreach (var id in new[] { "5", "6" })
+            {
+                Assert.Equal("{\"liberacao\": 2, \"sentidoGiro\": 2}", Corpo(Enviar("127.0.0.3", $"/API/recebeAcessos?id={id}")));
+                Assert.Equal("{\"liberacao\": 2, \"sentidoGiro\": 2}", Corpo(Enviar("127.0.0.3", $"/API/recebeSenha?id={id}&senha=1234")));
+            }
+            Assert.Equal(new[] { "1 Bloqueado" }, Sql("SELECT DISTINCT N_IDEQUIP || ' ' || T_TIPODEACESSO FROM tb_relatorioAcessos").Rows.Cast<System.Data.DataRow>().Select(x => x[0].ToString()));
+        }
+
+        [Fact]
+        public void BiometriaSoContaAValidadeQuandoEstaLigada()
+        {
+            string ontem = System.DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy");
+            Pessoa(5, "Sem validade", validade: ontem);
+            Pessoa(6, "Vencido", validadeAtiva: 1, validade: ontem);
+            Conectar(4);
+
+            Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=5")));
+            Assert.Equal("1 Liberado", Acesso("5"));
+            Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=6")));
+            Assert.Null(Acesso("6"));
+        }
+
+        [Fact]
+        public void PessoaComCreditosRenovadosPeloConectarAbreNoCadastro()
+        {
+            Pessoa(5, "ANA");
+            Sql("UPDATE tb_funcionarios SET N_DIAMES = 2, T_DATARENOVACAOCREDITO = '01/01/2026' WHERE N_IDFUNCIONARIO = 5");
+            Conectar(4);
+
+            Ui.Run(() =>
+            {
+                var p = new F_Principal();
+                p.Show();
+                Ui.Campo<MenuStrip>(p, "menu").Items.Cast<ToolStripItem>().First(i => i.Text == "Cadastro de usuários").PerformClick();
+                var c = Ui.Campo<Panel>(p, "pn_conteudo").Controls[0];
+                var pessoas = Ui.Campo<DataGridView>(c, "dgv_buscaUsuario");
+                pessoas.Rows[0].Selected = true;
+                Ui.Chamar(c, "dgv_buscaUsuario_CellDoubleClick", pessoas, new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(new System.DateTime(2026, 1, 31), Ui.Campo<DateTimePicker>(c, "dtp_renovacaoCreditos").Value.Date);
+            });
+        }
+
+        [Fact]
         public void BiometriaNaValidadeLiberaOGiroNoAparelho()
         {
-            Pessoa(5, "Ana", validade: System.DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
+            Pessoa(5, "Ana", validadeAtiva: 1, validade: System.DateTime.Now.AddDays(1).ToString("dd/MM/yyyy"));
             Conectar(4, sentido1: 3);
             int antes = Aparelhos.Estado("127.0.0.3")["liberacoes"].Count();
 
