@@ -393,7 +393,8 @@ namespace SelsaRia {
         }
         private void F_MonitorConexao_FormClosing(object sender, FormClosingEventArgs e) {
             // Closing this window ends the whole application.
-            Application.Exit();
+            // Application.Exit raises FormClosing again, with ApplicationExitCall: exit once.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
         private System.ComponentModel.IContainer components = null;
