@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using ZXing;
 using ZXing.QrCode;
@@ -20,7 +21,7 @@ namespace SelsaRia
                 Format = BarcodeFormat.QR_CODE,
                 Options = new QrCodeEncodingOptions { Width = 260, Height = 260, Margin = 1 }
             };
-            pb_qrCode.Image = gerador.Write(Globais.idAlunoCadastroEquip);
+            pb_qrCode.Image = new Bitmap(gerador.Write(Globais.idAlunoCadastroEquip)); // Mono draws a copy, not the writer's bitmap
         }
     }
 }
