@@ -17,12 +17,12 @@ namespace SelsaRia
             this.Text = "Principal - SelsaRia" + Globais.versao;
             this.Size = new System.Drawing.Size(1280, 760);
             pn_conteudo.Dock = DockStyle.Fill;
-            menu.Items.Add("Usuários do sistema", null, (s, e) => new F_UsuariosSistema().ShowDialog());
-            menu.Items.Add("Grupos", null, (s, e) => new F_grupo().ShowDialog());
-            menu.Items.Add("Regras de acesso", null, (s, e) => new F_regrasDeAcesso().ShowDialog());
+            menu.Items.Add("Usuários do sistema", null, (s, e) => { using (var f = new F_UsuariosSistema()) f.ShowDialog(); });
+            menu.Items.Add("Grupos", null, (s, e) => { using (var f = new F_grupo()) f.ShowDialog(); });
+            menu.Items.Add("Regras de acesso", null, (s, e) => { using (var f = new F_regrasDeAcesso()) f.ShowDialog(); });
             menu.Items.Add("Monitor", null, (s, e) => new F_MonitorConexao().Show());
             menu.Items.Add("Liberar acesso", null, (s, e) => MostrarControle(new liberarAcesso()));
-            menu.Items.Add("Equipamentos", null, (s, e) => new F_CadastroEquipamento().ShowDialog());
+            menu.Items.Add("Equipamentos", null, (s, e) => { using (var f = new F_CadastroEquipamento()) f.ShowDialog(); });
             menu.Items.Add("Cadastro de usuários", null, (s, e) => MostrarControle(new cadastroUsuarios()));
             this.Controls.Add(pn_conteudo);
             this.Controls.Add(menu);

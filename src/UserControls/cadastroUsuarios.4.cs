@@ -335,14 +335,14 @@ namespace SelsaRia.UserControls
 
         private void btn_enviaFoto_Click(object sender, EventArgs e)
         {
-            F_enviarFotoEquip enviarFotoEquip = new F_enviarFotoEquip();
-            enviarFotoEquip.ShowDialog();
+            using (F_enviarFotoEquip enviarFotoEquip = new F_enviarFotoEquip())
+                enviarFotoEquip.ShowDialog();
         }
 
         private void AbrirFormularioSelecionarEquipamento()
         {
-            F_selecionarEquipamento formulario = new F_selecionarEquipamento(this);
-            formulario.ShowDialog();
+            using (F_selecionarEquipamento formulario = new F_selecionarEquipamento(this))
+                formulario.ShowDialog();
             Globais.cpfAlunoCadastroEquip = CPF.Text;
         }
 
@@ -373,9 +373,11 @@ namespace SelsaRia.UserControls
 
         private void btn_AddFoto_Click(object sender, EventArgs e)
         {
-            F_Webcam cam = new F_Webcam();
-            cam.NovaFotoCapturada += AtualizarPictureBox;
-            cam.ShowDialog();
+            using (F_Webcam cam = new F_Webcam())
+            {
+                cam.NovaFotoCapturada += AtualizarPictureBox;
+                cam.ShowDialog();
+            }
         }
 
 

@@ -191,8 +191,8 @@ namespace SelsaRia.UserControls
             Globais.idAlunoCadastroEquip = tb_id.Text;
             Globais.cpfAlunoCadastroEquip = CPF.Text;
             Globais.nomeAlunoCadastroEquip = nomeCompleto.Text;
-            F_QRcode telaQr = new F_QRcode();
-            telaQr.ShowDialog();
+            using (F_QRcode telaQr = new F_QRcode())
+                telaQr.ShowDialog();
         }
 
         public void AtualizarFoto(string caminhoDaFoto)
@@ -315,8 +315,8 @@ namespace SelsaRia.UserControls
         {
             Globais.tipoCadastro = "1";
             Globais.formularioCadastro = "COMUM";
-            F_geraRelatorioCadastros tela = new F_geraRelatorioCadastros();
-            tela.ShowDialog();
+            using (F_geraRelatorioCadastros tela = new F_geraRelatorioCadastros())
+                tela.ShowDialog();
         }
 
         protected override void Dispose(bool disposing)
