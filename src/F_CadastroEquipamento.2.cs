@@ -429,8 +429,7 @@ namespace SelsaRia
             }
         }
         /// <summary>
-        /// Sends online=2 with an empty servidor value. Its log messages read as activation
-        /// although this handler is reached from the deactivate button.
+        /// Sends online=2 with an empty servidor value.
         /// </summary>
         private async void desativaOnlineJallevo()
         {
@@ -459,11 +458,11 @@ namespace SelsaRia
                     // Verificar o código de status da resposta
                     if (response.IsSuccessStatusCode)
                     {
-                        tb_log.Text += $"\r\n[{DateTime.Now}] Online ativado com sucesso no equipamento: {nomeEquipErro}\r\n";
+                        tb_log.Text += $"\r\n[{DateTime.Now}] Online desativado com sucesso no equipamento: {nomeEquipErro}\r\n";
                     }
                     else
                     {
-                        tb_log.Text += $"\r\n[{DateTime.Now}] Erro ao ativar online no equipamento: {nomeEquipErro}\r\n";
+                        tb_log.Text += $"\r\n[{DateTime.Now}] Erro ao desativar online no equipamento: {nomeEquipErro}\r\n";
                     }
                 }
                 catch (Exception ex)
