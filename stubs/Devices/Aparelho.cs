@@ -8,11 +8,11 @@ using System.Text.Json.Nodes;
 
 namespace Devices;
 
-class Aparelho(string ip, bool bio)
+class Aparelho(string ip, bool bio, string conta = "admin:admin")
 {
     public string Ip => ip;
     readonly object trava = new();
-    readonly string login = "admin", senha = "admin";
+    readonly string login = conta[..conta.IndexOf(':')], senha = conta[(conta.IndexOf(':') + 1)..];
     readonly HashSet<string> sessoes = new();
     readonly JsonObject config = new();
     readonly Dictionary<string, List<JsonObject>> objetos = new();

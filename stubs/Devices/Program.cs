@@ -4,7 +4,8 @@
 // users, images, operation mode, online server, releases) and answers from that state. It also
 // sends the events a real device sends to the program server, from its own address.
 //
-//   Devices 127.0.0.2:80 127.0.0.3:80,8090 [--servidor 127.0.0.1:8055] [--bio 127.0.0.1]
+//   Devices 127.0.0.2:80 127.0.0.3:80,8090 127.0.0.4:80@login:senha [--servidor 127.0.0.1:8055] [--bio 127.0.0.1]
+// A device logs in with admin/admin, or with the login:senha given after its '@'.
 //   Devices --enviar <ipAparelho> <verbo> args... [--servidor 127.0.0.1:8055]
 // While running, a line "<ipAparelho> <verbo> args..." on stdin sends the same event.
 // GET /estado on any device port returns the device state as JSON.
@@ -49,7 +50,7 @@ static class Program
         }
         if (args.Count == 0 && bio == null)
         {
-            Console.Error.WriteLine("uso: Devices <ip:porta[,porta...]>... [--servidor ip:porta] [--bio ip]");
+            Console.Error.WriteLine("uso: Devices <ip:porta[,porta...][@login:senha]>... [--servidor ip:porta] [--bio ip]");
             Console.Error.WriteLine("     Devices --enviar <ipAparelho> <verbo> args... [--servidor ip:porta]");
             return 2;
         }
@@ -57,9 +58,10 @@ static class Program
         {
             foreach (var spec in args)
             {
-                var partes = spec.Split(':');
+                var conta = spec.Split('@', 2);
+                var partes = conta[0].Split(':');
                 var portas = partes.Length > 1 ? partes[1].Split(',').Select(int.Parse).ToArray() : new[] { 80 };
-                var ap = new Aparelho(Loopback(partes[0]), false);
+                var ap = new Aparelho(Loopback(partes[0]), false, conta.Length > 1 ? conta[1] : "admin:admin");
                 aparelhos[ap.Ip] = ap;
                 foreach (var p in portas) Ouvir(ap, p);
             }
