@@ -1,8 +1,10 @@
 using Guna.UI2.WinForms;
 using System.Security.Cryptography;
 using ApiControlId;
+using Newtonsoft.Json;
 using System.Net.Http;
 using System.Data;
+using System.Data.SQLite;
 using System.Net;
 using System.Windows.Forms;
 
@@ -17,6 +19,7 @@ namespace SelsaRia
         /// </summary>
         private void dgv_comum_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgv_comum.SelectedRows.Count == 0) return;
             // Selecting an existing device turns off "new" and turns on the edit, send and
             // operating-mode controls, so the mode can only be sent once an ID and address are
             // loaded.
@@ -77,9 +80,10 @@ namespace SelsaRia
                 }
 
                 // The grid stores the rotation direction 1-based and the combo is 0-based: a
-                // stored 2 selects the second item. A null cell becomes 0 through
-                // Convert.ToInt32((string)null), giving index -1, which clears the selection.
-                var selectedItemIndex = Convert.ToInt32(dgv_comum.SelectedRows[0].Cells[6].Value?.ToString());
+                // stored 2 selects the second item. An empty cell (NULL, as in a row that
+                // btn_enviarModoOperacao_Click inserts) gives 0 through int.TryParse, index -1,
+                // which clears the selection.
+                int.TryParse(dgv_comum.SelectedRows[0].Cells[6].Value?.ToString(), out var selectedItemIndex);
                 cb_sentidoGiroControladora.SelectedIndex = selectedItemIndex - 1;
 
             }
@@ -92,6 +96,7 @@ namespace SelsaRia
         /// </summary>
         private void dgv_FacialControladora_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgv_FacialControladora.SelectedRows.Count == 0) return;
             btn_editar.Enabled = true;
             btn_enviarData.Enabled = true;
             btn_configuraOnline.Enabled = true;
@@ -153,6 +158,7 @@ namespace SelsaRia
         /// </summary>
         private void dgv_duplaFacialControladora_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgv_duplaFacialControladora.SelectedRows.Count == 0) return;
             btn_editar.Enabled = true;
             btn_enviarData.Enabled = true;
             btn_configuraOnline.Enabled = true;
@@ -333,7 +339,13 @@ namespace SelsaRia
                     geraInverte = "2";
                 }
 
-                Banco.RodaScript($"INSERT INTO tb_equipamento (N_INVERTEGIRO) VALUES ({geraInverte}) WHERE N_IDEQUIP = '{tb_ID.Text.Replace("'", "''")}' ");
+                using (SQLiteConnection con = Banco.ConexaoBanco())
+                using (SQLiteCommand cmd = new SQLiteCommand("INSERT INTO tb_equipamento (N_IDEQUIP, N_INVERTEGIRO) VALUES (@id, @inverte)", con))
+                {
+                    cmd.Parameters.AddWithValue("@id", tb_ID.Text);
+                    cmd.Parameters.AddWithValue("@inverte", geraInverte);
+                    cmd.ExecuteNonQuery();
+                }
 
             }
 
@@ -380,7 +392,7 @@ namespace SelsaRia
             {
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {bioNome}";
                 // Logs in first, because set_configuration needs the session token.
-                string resultado = WebJson.Send($"http://{urlIdFace}login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                string resultado = WebJson.Send($"http://{urlIdFace}login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
 
                 // If the reply has no session, the session field keeps whatever value it held from
                 // an earlier call.
@@ -446,7 +458,7 @@ namespace SelsaRia
             try
             {
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {bioNome}";
-                string resultado = WebJson.Send($"http://{urlIdFace}login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                string resultado = WebJson.Send($"http://{urlIdFace}login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
 
                 if (resultado.Contains("session"))
                 {

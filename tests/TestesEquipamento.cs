@@ -105,6 +105,8 @@ namespace SelsaRia.Tests
             Ui.Run(() =>
             {
                 Assert.Equal(0, Ui.Campo<DataGridView>(f, "dgv_comum").Rows.Count);
+                foreach (var g in new[] { "dgv_comum", "dgv_FacialControladora", "dgv_duplaFacialControladora" })
+                    Ui.Chamar(f, g + "_CellDoubleClick", Ui.Campo<DataGridView>(f, g), new DataGridViewCellEventArgs(0, -1));
                 Assert.True(Ui.Campo<Button>(f, "btn_novo").Enabled);
                 Assert.Equal("", Ui.Campo<TextBox>(f, "tb_ID").Text);
             });
@@ -123,7 +125,7 @@ namespace SelsaRia.Tests
 
         F_CadastroEquipamento AparelhoSelecionado(int linha)
         {
-            Sql("INSERT INTO tb_equipamento VALUES (1, 'Catraca', '127.0.0.2', '80', 'admin', 'admin', 1, 2), (2, 'Versatil', '127.0.0.3', '8090', 'admin', 'admin', 1, 2)");
+            Sql("INSERT INTO tb_equipamento VALUES (1, 'Catraca', '127.0.0.4', '80', 'gerente', 's3gredo', 1, 2), (2, 'Versatil', '127.0.0.3', '8090', 'admin', 'admin', 1, 2)");
             Sql("INSERT INTO tb_savemodelo VALUES (1, 1), (2, 4)");
             var f = Abrir();
             Selecionar(f, linha);
@@ -151,15 +153,30 @@ namespace SelsaRia.Tests
         [Fact]
         public void BotoesDoModeloComLoginChegamAoAparelho()
         {
+            Sql("INSERT INTO tb_facialControladora (N_IDEQUIP, T_NOMEEQUIPAMENTO, N_IPCONTROLADORA, N_SENTIDOCONTROLADORA, N_SENTIDOFACIAL1) VALUES (5, 'Facial', '127.0.0.4', 1, 1)");
             var f = AparelhoSelecionado(0);
-            Enviar(f, "btn_ativarOnline", "127.0.0.2", e => (string)e["online"] == "1");
-            Enviar(f, "btn_desativarOnline", "127.0.0.2", e => (string)e["online"] == "0");
-            Enviar(f, "btn_enviarModoOperacao", "127.0.0.2", e => (string)e["modoOperacao"] == "entrance_open");
+            Enviar(f, "btn_ativarOnline", "127.0.0.4", e => (string)e["online"] == "1");
+            Enviar(f, "btn_desativarOnline", "127.0.0.4", e => (string)e["online"] == "0");
+            Enviar(f, "btn_enviarModoOperacao", "127.0.0.4", e => (string)e["modoOperacao"] == "entrance_open");
             string servidor = $"http://{Globais.ipServer}:{Globais.serverPort}/API";
-            Enviar(f, "btn_configuraOnline", "127.0.0.2", e => (string)e["servidorOnline"] == servidor && (string)e["configuracao"]["general"]["local_identification"] == "1");
-            Enviar(f, "btn_enviarData", "127.0.0.2", e => e["dataHora"].HasValues);
-            var d = Aparelhos.Estado("127.0.0.2")["dataHora"];
+            Enviar(f, "btn_configuraOnline", "127.0.0.4", e => (string)e["servidorOnline"] == servidor && (string)e["configuracao"]["general"]["local_identification"] == "1");
+            Enviar(f, "btn_enviarData", "127.0.0.4", e => e["dataHora"].HasValues);
+            var d = Aparelhos.Estado("127.0.0.4")["dataHora"];
             DataEHoraDeAgora(new DateTime((int)d["year"], (int)d["month"], (int)d["day"], (int)d["hour"], (int)d["minute"], (int)d["second"]), Ui.Run(() => Ui.Campo<RichTextBox>(f, "tb_log").Text));
+            Ui.Run(() => Ui.Campo<ComboBox>(f, "cb_Modelos").SelectedIndex = 5);
+            Enviar(f, "btn_enviarModoOperacao", "127.0.0.4", e => (string)e["modoOperacao"] == "2");
+            Ui.Run(() =>
+            {
+                var facial = Ui.Campo<DataGridView>(f, "dgv_FacialControladora");
+                facial.Rows[0].Selected = true;
+                Ui.Chamar(f, "dgv_FacialControladora_CellDoubleClick", facial, new DataGridViewCellEventArgs(0, 0));
+                Ui.Campo<CheckBox>(f, "cb_inverteGiro").Checked = true;
+                Ui.Clicar(f, "btn_enviarModoOperacao");
+            });
+            Assert.Equal("1", Valor("SELECT N_INVERTEGIRO FROM tb_equipamento WHERE N_IDEQUIP = 5"));
+            Ui.Run(() => f.carrega_dgv_comum());
+            Selecionar(f, 2);
+            Assert.Equal("5|-1", Ui.Run(() => Ui.Campo<TextBox>(f, "tb_ID").Text + "|" + Ui.Campo<ComboBox>(f, "cb_sentidoGiroControladora").SelectedIndex));
         }
 
         [Fact]
