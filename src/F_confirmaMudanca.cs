@@ -24,7 +24,6 @@ namespace SelsaRia
         {
             // The flag is set before listeners run so they read this choice.
             Globais.confirmaMudanca = true;
-            FormClosedEvent?.Invoke(this, EventArgs.Empty);
             this.Close();
         }
 

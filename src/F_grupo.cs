@@ -151,6 +151,7 @@ namespace SelsaRia
 
         private void dgv_grupo_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgv_grupo.SelectedRows.Count == 0) return;
             tb_id.Text = dgv_grupo.SelectedRows[0].Cells[0].Value.ToString();
             tb_nomeGrupo.Text = dgv_grupo.SelectedRows[0].Cells[1].Value.ToString();
 

@@ -89,6 +89,7 @@ namespace SelsaRia
             // Desabilita o dgv de regras de acesso e habilita o equipamentos
             dgv_regrasDeAcesso.Enabled = false;
             dgv_equipamentos.Enabled = true;
+            dgv_equipamentosVinculados.Enabled = true;
 
             // Save branches only on editandoRegra, so clearing it sends the next save down the
             // insert path.
@@ -476,6 +477,7 @@ namespace SelsaRia
         // Busca os equipamentos que estão vinculados a ela
         private void dgv_regrasDeAcesso_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgv_regrasDeAcesso.SelectedRows.Count == 0) return;
             // Exibe as informações da regra de acesso nas textbox. Deixa os botões habilitado e desabilitados de acordo com a necessidade
             // Deixa o dgv de equipamentos vinculados desabilitado
             tb_id.Text = dgv_regrasDeAcesso.SelectedRows[0].Cells[0].Value.ToString();
@@ -490,8 +492,8 @@ namespace SelsaRia
             btn_excluir.Enabled = false;
             btn_cancelar.Enabled = false;
             dgv_equipamentosVinculados.Rows.Clear();
-            // The linked grid is read-only in this state, and right-click removal still runs but
-            // only changes the grid. Edit enables the grid again.
+            // The linked grid is read-only in this state, so right-click removal does not run. Edit
+            // and New enable the grid again.
             dgv_equipamentosVinculados.Enabled = false;
 
             // Busca os equipamentos vinculados a esta regra de acesso

@@ -8,6 +8,7 @@ namespace SelsaRia.Tests
     public class TestesGrupoRegras : TesteComBanco
     {
         F_excluirEmUso dialogo;
+        int avisos;
 
         public override void Dispose()
         {
@@ -25,12 +26,16 @@ namespace SelsaRia.Tests
             Ui.Chamar(f, grade + "_CellDoubleClick", g, new DataGridViewCellEventArgs(0, linha));
         }
 
+        /// <summary>Double-click on the header of an empty grid: nothing to load.</summary>
+        static void Cabecalho(Form f, string grade) =>
+            Ui.Run(() => Ui.Chamar(f, grade + "_CellDoubleClick", Ui.Campo<DataGridView>(f, grade), new DataGridViewCellEventArgs(0, -1)));
+
         static int Linhas(Form f, string grade) => Ui.Run(() => Ui.Campo<DataGridView>(f, grade).Rows.Count);
 
         /// <summary>Answers the reassignment dialog: picks the replacement, confirms, and when the confirmation is refused (closed) cancels.</summary>
         void TrocarPor(string idNovo, bool confirma, Action<F_excluirEmUso> ver = null)
         {
-            Ui.Responder<F_confirmaMudanca>(c => { if (confirma) Ui.Clicar(c, "btn_confirma"); else c.Close(); });
+            Ui.Responder<F_confirmaMudanca>(c => { c.FormClosedEvent += (s, e) => avisos++; if (confirma) Ui.Clicar(c, "btn_confirma"); else c.Close(); });
             Ui.Responder<F_excluirEmUso>(d =>
             {
                 dialogo = d;
@@ -65,6 +70,7 @@ namespace SelsaRia.Tests
             Assert.Equal("0", Valor("SELECT COUNT(*) FROM tb_grupo"));
             Assert.Equal(0, Linhas(f, "dgv_grupo"));
             Assert.Contains("Exclusão realizada com sucesso!", Ui.Mensagens);
+            Cabecalho(f, "dgv_grupo");
 
             Ui.Run(() => { Ui.Clicar(f, "btn_novo"); Ui.Texto(f, "tb_nomeGrupo", "VISITANTES"); Ui.Clicar(f, "btn_salvar"); });
             Assert.Equal("VISITANTES", Valor("SELECT T_NOMEGRUPO FROM tb_grupo"));
@@ -92,6 +98,7 @@ namespace SelsaRia.Tests
             Assert.Equal("Grupo novo:", rotulo);
             Assert.Equal(2, opcoes);
             Assert.Equal("3,3,2", Lista("SELECT N_IDGRUPO FROM tb_funcionarios ORDER BY N_IDFUNCIONARIO"));
+            Assert.Equal(1, avisos);
             Assert.Equal("B,C", Lista("SELECT T_NOMEGRUPO FROM tb_grupo ORDER BY 1"));
             Assert.Equal("1", Valor("SELECT COUNT(*) FROM tb_equipamentosRegras"));
             Assert.Equal(2, Linhas(f, "dgv_grupo"));
@@ -146,11 +153,19 @@ namespace SelsaRia.Tests
             });
             Assert.Equal("RESTRITA", Valor("SELECT T_NOMEREGRADEACESSO FROM tb_regrasDeAcesso"));
             Assert.Equal("1-2", Vinculos());
+            Ui.Run(() =>
+            {
+                Duplo(f, "dgv_regrasDeAcesso", 0);
+                Ui.Clicar(f, "btn_novo");
+                Assert.True(Ui.Campo<DataGridView>(f, "dgv_equipamentosVinculados").Enabled);
+                Ui.Clicar(f, "btn_cancelar");
+            });
 
             Ui.Run(() => { Duplo(f, "dgv_regrasDeAcesso", 0); Ui.Clicar(f, "btn_editar"); Ui.Clicar(f, "btn_excluir"); });
             Assert.Equal("0", Valor("SELECT COUNT(*) FROM tb_regrasDeAcesso"));
             Assert.Equal("", Vinculos());
             Assert.Equal(0, Linhas(f, "dgv_regrasDeAcesso"));
+            Cabecalho(f, "dgv_regrasDeAcesso");
         }
 
         [Fact]
