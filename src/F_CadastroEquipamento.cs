@@ -389,6 +389,9 @@ namespace SelsaRia {
             else if (tb_SenhaEquip.Text == "") {
                 MessageBox.Show("Preencha o campo senha!"); return;
             }
+            else if (!(cb_Modelos.SelectedItem is DataRowView)) {
+                MessageBox.Show("Selecione o modelo do equipamento!"); return;
+            }
             else {
 
                 // Each COUNT(*) query returns exactly one row, so Rows[0][0] is always present,
@@ -415,8 +418,7 @@ namespace SelsaRia {
 
 
                 if (db.Rows.Count > 0) {
-                    // When no model is selected, SelectedItem is not a DataRowView, so nothing is
-                    // saved. The grids still reload below and no message is shown.
+                    // A model is selected here: without one the checks above show a message.
                     if (cb_Modelos.SelectedItem is DataRowView dataRowView) {
 
                         int selectedModelId = Convert.ToInt32(dataRowView["N_IDMODELO"]);

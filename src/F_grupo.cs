@@ -114,6 +114,7 @@ namespace SelsaRia
                 F_excluirEmUso t = new F_excluirEmUso();
                 t.FormClosedEvent += F_excluirEmUso_FormClosedEvent;
                 t.ShowDialog();
+                t.Dispose();
             }
             else
             {

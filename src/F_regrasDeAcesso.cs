@@ -361,6 +361,7 @@ namespace SelsaRia
                 // then resets the same fields again, so both paths leave the form read-only.
                 excluirEmUso.FormClosedEvent += F_excluirEmUso_FormClosedEvent;
                 excluirEmUso.ShowDialog();
+                excluirEmUso.Dispose();
 
                 Globais.apagandoRegra = false;
 
@@ -541,6 +542,7 @@ namespace SelsaRia
                     // A new menu is built on each right-click. Its handler removes the row
                     // selected just above.
                     contextMenuStrip.Items.Add("Retirar Equipamento", null, RetirarEquipamento_Click);
+                    contextMenuStrip.Closed += (s, a) => BeginInvoke(new Action(contextMenuStrip.Dispose));
                     contextMenuStrip.Show(dgv_equipamentosVinculados, e.Location);
                 }
             }
