@@ -100,9 +100,6 @@ namespace SelsaRia {
                     }
                 } catch (Exception ex) {
                     tb_log.Text = tb_log.Text + ex.ToString();
-                    // Rethrowing from an async void method sends the exception to the UI
-                    // synchronization context instead of back to the caller.
-                    throw;
                 }
             }
         }
