@@ -17,6 +17,7 @@ namespace SelsaRia {
 
         private string defaultImagePath = Path.Combine(Application.StartupPath, "DADOS", "IMG", "aluno300x300.png");
         public string urlDevice;
+        private string usuarioDevice, senhaDevice;
         private System.Threading.Timer fotoTimer;
         private object lockObject = new object();
         public F_MonitorConexao() {
@@ -56,12 +57,12 @@ namespace SelsaRia {
         /// <summary>
         /// Sends a login request to the device, then a push_server configuration that points it at
         /// this machine's IPv4 address and Globais.serverPort. This is async void, so the caller
-        /// continues right away and an exception cannot be awaited by it. The device name is read
-        /// from Globais.nomeEquip when each log line is written, so after an await it can already
-        /// hold the next device's name.
+        /// continues right away and an exception cannot be awaited by it. The device's address,
+        /// name and login are copied before the first await, as the loop moves on to the next device.
         /// </summary>
         public async void enviaServidorControlID() {
             string IPEquipamento, Porta, Equipamento;
+            string Usuario = usuarioDevice, Senha = senhaDevice; //usuário e senha do device
             IPEquipamento = urlDevice; //carrega iP do device
             Equipamento = Globais.nomeEquip; //carrega nome do device
             Porta = Globais.portaEquip; //porta do equipamento
@@ -72,7 +73,7 @@ namespace SelsaRia {
                 try {
                     Uri uri = new Uri("http://" + IPEquipamento + "login.fcgi");
 
-                    string jsonRequestString = $"{{\"login\": \"admin\",\"password\": \"admin\"}}";
+                    string jsonRequestString = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = Usuario, password = Senha });
                     var content = new StringContent(jsonRequestString, System.Text.Encoding.UTF8);
                     var response = await sessionRequest.PostAsync(uri, content);
                     var responseContent = await response.Content.ReadAsStringAsync();
@@ -82,21 +83,21 @@ namespace SelsaRia {
                     // still sent after that.
                     Globais.session = jsonResponseSession["session"].ToString();
                 } catch (Exception e) {
-                    tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao criar sessão no equipamento: {Globais.nomeEquip}\r\n";
+                    tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao criar sessão no equipamento: {Equipamento}\r\n";
                     tb_log.Text = tb_log.Text + e.ToString();
                 }
             }
-            tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Cadastrando servidor no equipamento: {Globais.nomeEquip}\r\n";
+            tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Cadastrando servidor no equipamento: {Equipamento}\r\n";
             string stringUriServer = @" { ""push_server"": { ""local_ip"": " + "\"" + Globais.ipServer + "\"" + ",\"local_port\": " + Globais.serverPort + ", \"local_path\": \"API\", \"paths\": { \"alive\": \"client/api/alive.php\", \"result\": \"client/api/result.php\", \"request\": \"client/api/request.php\", \"configuration\": \"client/api/configuration.php\"}}}";
-            Uri uriServer = new Uri("http://" + IPEquipamento + "set_configuration.fcgi?login=admin&password=admin");
+            Uri uriServer = new Uri("http://" + IPEquipamento + "set_configuration.fcgi?login=" + Uri.EscapeDataString(Usuario) + "&password=" + Uri.EscapeDataString(Senha));
             var contentServer = new StringContent(stringUriServer, System.Text.Encoding.UTF8);
             using (var httpClient = new HttpClient()) {
                 try {
                     var response = await httpClient.PostAsync(uriServer, contentServer);
                     if (response.IsSuccessStatusCode) {
-                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Globais.nomeEquip}\r\n";
+                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Equipamento}\r\n";
                     } else {
-                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Globais.nomeEquip}\r\n";
+                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Equipamento}\r\n";
                     }
                 } catch (Exception ex) {
                     tb_log.Text = tb_log.Text + ex.ToString();
@@ -109,7 +110,8 @@ namespace SelsaRia {
         /// Globais.serverPort.
         /// </summary>
         public async void enviaServidorJallevo() {
-            tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Cadastrando servidor no equipamento: {Globais.nomeEquip}\r\n";
+            string Equipamento = Globais.nomeEquip; //carrega nome do device
+            tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Cadastrando servidor no equipamento: {Equipamento}\r\n";
             foreach (var ip in Dns.GetHostEntry(Dns.GetHostName()).AddressList) {    // Buscar ip do Servidor                                                              
                 if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork) {
                     Globais.ipServer = ip.ToString();
@@ -121,9 +123,9 @@ namespace SelsaRia {
                 try {
                     var response = await httpClient.PostAsync(urlEquipamentoApiServer, new StringContent("")); //faz comunicação e cadastra o servidor
                     if (response.IsSuccessStatusCode) {
-                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Globais.nomeEquip}\r\n";
+                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Servidor cadastrado com sucesso no equipamento: {Equipamento}\r\n";
                     } else {
-                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Globais.nomeEquip}\r\n";
+                        tb_log.Text = tb_log.Text + $"\r\n[{DateTime.Now}] Erro ao cadastrar servidor no equipamento: {Equipamento}\r\n";
                     }
                 } catch (Exception ex) {
                     tb_log.Text = tb_log.Text + ex.ToString();
@@ -223,6 +225,8 @@ namespace SelsaRia {
                 urlDevice = k + "/"; //detalmina que é o equipamento atual para realizar a comunicação
                 Globais.nomeEquip = EQUIPAMENTO[j]; //variavel global que recebe o nome do equipamento para realizar a comunicação atual (sem esta variavel ela fica mudando de acordo com o ultimo ip enviado)
                 Globais.portaEquip = PORTA[j]; //variavel global que recebe a porta do equipamento para realizar a comunicação atual (sem esta variavel ela fica mudando de acordo com o ultimo ip enviado)
+                usuarioDevice = dataGridView1.Rows[j].Cells["Usuário"].Value.ToString(); //usuário configurado do equipamento
+                senhaDevice = dataGridView1.Rows[j].Cells["Senha"].Value.ToString(); //senha configurada do equipamento
                 // The ID is read by list index j, but skipped rows shift the lists, so once a row
                 // has been skipped the ID can belong to a different device than IP[j].
                 int idEquipamento = Convert.ToInt32(dataGridView1.Rows[j].Cells[0].Value);

@@ -16,10 +16,10 @@ namespace SelsaRia.Tests
         static int porta = 18055;
         F_MonitorConexao monitor;
 
-        /// <summary>Device 1 at 127.0.0.3 (stored port 8090) and device 2 at 127.0.0.2 (model 6), both in rule 1; then CONECTAR.</summary>
-        void Conectar(int modelo1, int sentido1 = 1)
+        /// <summary>Device 1 at 127.0.0.3 (stored port 8090) and device 2 at 127.0.0.2 (model 6, with the given password), both in rule 1; then CONECTAR.</summary>
+        void Conectar(int modelo1, int sentido1 = 1, string senha2 = "admin")
         {
-            Sql($"INSERT INTO tb_equipamento VALUES (1, 'Catraca', '127.0.0.3', '8090', 'admin', 'admin', {sentido1}, 2), (2, 'Facial', '127.0.0.2', '80', 'admin', 'admin', 1, 2);" +
+            Sql($"INSERT INTO tb_equipamento VALUES (1, 'Catraca', '127.0.0.3', '8090', 'admin', 'admin', {sentido1}, 2), (2, 'Facial', '127.0.0.2', '80', 'admin', '{senha2}', 1, 2);" +
                 $"INSERT INTO tb_savemodelo VALUES (1, {modelo1}), (2, 6); INSERT INTO tb_regrasDeAcesso VALUES (1, 'Todos'); INSERT INTO tb_equipamentosRegras VALUES (1, 1), (1, 2);" +
                 "INSERT INTO tb_horario VALUES (2, 'Nunca'); INSERT INTO tb_faixasDeHorario VALUES (2, '00:00', '23:59', 0, 0, 0, 0, 0, 0, 0);");
             Globais.serverPort = ++porta;
@@ -77,6 +77,16 @@ namespace SelsaRia.Tests
             Assert.StartsWith("HTTP/1.1 200 OK", Enviar("127.0.0.2", "/API/device_is_alive", "{}"));
             Enviar("127.0.0.3", "/api/notifications/catra_event", "{\"event\":{\"type\":\"catra\",\"name\":\"giro\"}}");
             Assert.True(NoLog("Client IP: 127.000.000.003\r\nNome do Evento: giro"));
+        }
+
+        [Fact]
+        public void ConectarUsaOLoginENomeDeCadaAparelho()
+        {
+            Conectar(4, senha2: "outra");
+
+            Assert.True(NoLog("Erro ao cadastrar servidor no equipamento: Facial"));
+            Assert.True(NoLog("Servidor cadastrado com sucesso no equipamento: Catraca"));
+            Assert.NotEqual($"http://{Globais.ipServer}:{Globais.serverPort}/API", Aparelhos.Estado("127.0.0.2").Value<string>("servidorOnline"));
         }
 
         [Fact]
