@@ -1202,35 +1202,35 @@ namespace SelsaRia
                         SELECT 'tb_facialControladora' AS tabela, N_IDEQUIP, N_SENTIDOCONTROLADORA AS N_SENTIDO, N_SIDMODELO, NULL AS N_INVERTEGIRO
                         FROM tb_facialControladora
                         JOIN tb_savemodelo ON tb_facialControladora.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO
-                        WHERE N_IPCONTROLADORA = '{clientIPv2}' AND N_SENTIDOCONTROLADORA = '{resultIPcameraFacial}' 
+                        WHERE N_IPCONTROLADORA = '{clientIPv2}' 
 
                         UNION ALL 
 
                         SELECT 'tb_facialControladora' AS tabela, N_IDEQUIP, N_SENTIDOFACIAL1 AS N_SENTIDO, N_SIDMODELO, NULL AS N_INVERTEGIRO
                         FROM tb_facialControladora
                         JOIN tb_savemodelo ON tb_facialControladora.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO
-                        WHERE N_IPFACIAL1 = '{clientIPv2}' AND N_SENTIDOFACIAL1 = '{resultIPcameraFacial}' 
+                        WHERE N_IPFACIAL1 = '{clientIPv2}' 
 
                         UNION ALL 
 
                         SELECT 'tb_duplaFacialControladora' AS tabela, N_IDEQUIP, N_SENTIDOCONTROLADORA AS N_SENTIDO, N_SIDMODELO, NULL AS N_INVERTEGIRO
                         FROM tb_duplaFacialControladora
                         JOIN tb_savemodelo ON tb_duplaFacialControladora.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO
-                        WHERE N_IPCONTROLADORA = '{clientIPv2}' AND N_SENTIDOCONTROLADORA = '{resultIPcameraFacial}' 
+                        WHERE N_IPCONTROLADORA = '{clientIPv2}' 
 
                         UNION ALL 
 
                         SELECT 'tb_duplaFacialControladora' AS tabela, N_IDEQUIP, N_SENTIDOFACIAL1 AS N_SENTIDO, N_SIDMODELO, NULL AS N_INVERTEGIRO
                         FROM tb_duplaFacialControladora
                         JOIN tb_savemodelo ON tb_duplaFacialControladora.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO
-                        WHERE N_IPFACIAL1 = '{clientIPv2}' AND N_SENTIDOFACIAL1 = '{resultIPcameraFacial}' 
+                        WHERE N_IPFACIAL1 = '{clientIPv2}' 
 
                         UNION ALL 
 
                         SELECT 'tb_duplaFacialControladora' AS tabela, N_IDEQUIP, N_SENTIDOFACIAL2 AS N_SENTIDO, N_SIDMODELO, NULL AS N_INVERTEGIRO
                         FROM tb_duplaFacialControladora
                         JOIN tb_savemodelo ON tb_duplaFacialControladora.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO
-                        WHERE N_IPFACIAL2 = '{clientIPv2}' AND N_SENTIDOFACIAL2 = '{resultIPcameraFacial}'
+                        WHERE N_IPFACIAL2 = '{clientIPv2}'
                     ";
 
                     DataTable resultado = Banco.RodaScript(consultaIP);
@@ -1699,7 +1699,7 @@ namespace SelsaRia
                                     }
                                 }
                             }
-                            else if (sIDMODELO == "6")
+                            else if (sIDMODELO == "6" || sIDMODELO == "7")
                             {
                                 if (Globais.horarioNoIntervalo)
                                 {
@@ -1949,7 +1949,7 @@ namespace SelsaRia
                                     }
                                 }
                             }
-                            else if (sIDMODELO == "8" || sIDMODELO == "9")
+                            else // 8, 9 e aparelho não cadastrado ou de outro modelo
                             {
                                 if (Globais.horarioNoIntervalo)
                                 {
@@ -2560,7 +2560,7 @@ namespace SelsaRia
                                     Globais.liberacaoModelo = "";
                                 }
                             }
-                            else if (sIDMODELO == "8" || sIDMODELO == "9")
+                            else // 8, 9 e aparelho não cadastrado ou de outro modelo
                             {
                                 //Verifica o sentido do giro do leitor que liberou o acesso.
                                 if (inverteGiro == "1")

@@ -113,11 +113,17 @@ namespace SelsaRia.Tests
             // model 2 at 127.0.0.3 with N_SENTIDO 3
             r = JObject.Parse(Corpo(Enviar("127.0.0.3", "/API/new_user_identified.fcgi", "user_id=5&user_name=Jose&time=1700000000")));
             Assert.Equal("allow=anticlockwise", r["result"]["actions"][0].Value<string>("parameters"));
+
+            // model 2 as facial reader 1 (N_SENTIDOFACIAL1 2) of a controller
+            Sql("INSERT INTO tb_facialControladora VALUES (3, 'Controladora', '127.0.0.5', 1, '127.0.0.4', 2, 'admin', 'admin', '80'); INSERT INTO tb_savemodelo VALUES (3, 2); INSERT INTO tb_equipamentosRegras VALUES (1, 3)");
+            r = JObject.Parse(Corpo(Enviar("127.0.0.4", "/API/new_user_identified.fcgi", "user_id=5&user_name=Jose&time=1700000000")));
+            Assert.Equal("allow=clockwise", r["result"]["actions"][0].Value<string>("parameters"));
         }
 
         [Fact]
-        public void ForaDoHorarioSemCreditoVencidoOuDesconhecidoENegado()
+        public void ForaDoHorarioSemCreditoVencidoDesconhecidoOuEmAparelhoNaoCadastradoENegado()
         {
+            Pessoa(5, "Ana");
             Pessoa(6, "Fora", horario: 2);
             Pessoa(7, "Sem", creditoAtivo: 1, creditos: 0);
             Pessoa(8, "Vencido", validadeAtiva: 1, validade: "01/01/2020");
@@ -130,6 +136,9 @@ namespace SelsaRia.Tests
                 Assert.Equal("Bloqueado!", r["result"].Value<string>("message"));
                 Assert.Equal("2 Bloqueado", Acesso(id));
             }
+            var n = JObject.Parse(Corpo(Enviar("127.0.0.8", "/API/new_user_identified.fcgi", "user_id=5&user_name=X&time=1700000000")));
+            Assert.Equal("Bloqueado!", n["result"].Value<string>("message"));
+            Assert.Equal(" Bloqueado", Acesso("5"));
             var d = JObject.Parse(Corpo(Enviar("127.0.0.2", "/API/new_user_identified.fcgi", "user_id=99&user_name=X&time=1700000000")));
             Assert.Equal(3, d["result"].Value<int>("event"));
             Assert.Equal("Acesso negado!", d["result"].Value<string>("message"));
