@@ -863,22 +863,7 @@ namespace SelsaRia
                     {
                         if (int.TryParse(Globais.creditosDisponiveis, out int creditosDisponiveis) && creditosDisponiveis > 0)
                         {
-                            creditoPermitido = true; // Créditos restantes, acesso permitido
-
-                            // Desconta um crédito
-                            Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{idLiberado}' AND N_CREDITODISPONIVEL > 0");
-
-                            // Atualiza a variável com o valor do crédito atualizado
-                            DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {idLiberado}");
-                            if (creditoAtualizado.Rows.Count > 0)
-                            {
-                                int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
-                                Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
-                            }
-                            else
-                            {
-                                Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
-                            }
+                            creditoPermitido = true; // Créditos restantes, acesso permitido; o crédito é descontado na liberação
                         }
                         else
                         {
@@ -941,6 +926,23 @@ namespace SelsaRia
                         {
                             liberacaoEvent = 1; // Liberado
                             Globais.tipoDeAcesso = "Liberado";
+                            if (Globais.creditoAtivo == "1")
+                            {
+                                // Desconta um crédito
+                                Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{idLiberado}' AND N_CREDITODISPONIVEL > 0");
+
+                                // Atualiza a variável com o valor do crédito atualizado
+                                DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {idLiberado}");
+                                if (creditoAtualizado.Rows.Count > 0)
+                                {
+                                    int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
+                                    Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
+                                }
+                                else
+                                {
+                                    Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
+                                }
+                            }
                         }
                         else
                         {
@@ -1280,22 +1282,7 @@ namespace SelsaRia
                                 {
                                     if (int.TryParse(Globais.creditosDisponiveis, out int creditosDisponiveis) && creditosDisponiveis > 0)
                                     {
-                                        creditoPermitido = true; // Créditos restantes, acesso permitido
-
-                                        // Desconta um crédito
-                                        Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{Globais.idAluno}' AND N_CREDITODISPONIVEL > 0");
-
-                                        // Atualiza a variável com o valor do crédito atualizado
-                                        DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {Globais.idAluno}");
-                                        if (creditoAtualizado.Rows.Count > 0)
-                                        {
-                                            int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
-                                            Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
-                                        }
-                                        else
-                                        {
-                                            Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
-                                        }
+                                        creditoPermitido = true; // Créditos restantes, acesso permitido; o crédito é descontado na liberação
                                     }
                                     else
                                     {
@@ -1344,6 +1331,23 @@ namespace SelsaRia
                                 if (creditoPermitido & validadePermitida)
                                 {
                                     acessoStatus = 1;
+                                    if (Globais.horarioNoIntervalo && Globais.creditoAtivo == "1")
+                                    {
+                                        // Desconta um crédito
+                                        Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{Globais.idAluno}' AND N_CREDITODISPONIVEL > 0");
+
+                                        // Atualiza a variável com o valor do crédito atualizado
+                                        DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {Globais.idAluno}");
+                                        if (creditoAtualizado.Rows.Count > 0)
+                                        {
+                                            int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
+                                            Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
+                                        }
+                                        else
+                                        {
+                                            Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
+                                        }
+                                    }
                                 }
                             }
                             else
@@ -2080,22 +2084,7 @@ namespace SelsaRia
                                 {
                                     if (int.TryParse(Globais.creditosDisponiveis, out int creditosDisponiveis) && creditosDisponiveis > 0)
                                     {
-                                        creditoPermitido = true; // Créditos restantes, acesso permitido
-
-                                        // Desconta um crédito
-                                        Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{Globais.idAluno}' AND N_CREDITODISPONIVEL > 0");
-
-                                        // Atualiza a variável com o valor do crédito atualizado
-                                        DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {Globais.idAluno}");
-                                        if (creditoAtualizado.Rows.Count > 0)
-                                        {
-                                            int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
-                                            Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
-                                        }
-                                        else
-                                        {
-                                            Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
-                                        }
+                                        creditoPermitido = true; // Créditos restantes, acesso permitido; o crédito é descontado na liberação
                                     }
                                     else
                                     {
@@ -2144,6 +2133,23 @@ namespace SelsaRia
                                 if (creditoPermitido & validadePermitida)
                                 {
                                     acessoStatus = 1;
+                                    if (Globais.horarioNoIntervalo && Globais.creditoAtivo == "1")
+                                    {
+                                        // Desconta um crédito
+                                        Banco.RodaScript($"UPDATE tb_funcionarios SET N_CREDITODISPONIVEL = N_CREDITODISPONIVEL - 1 WHERE N_IDFUNCIONARIO = '{Globais.idAluno}' AND N_CREDITODISPONIVEL > 0");
+
+                                        // Atualiza a variável com o valor do crédito atualizado
+                                        DataTable creditoAtualizado = Banco.RodaScript($"SELECT N_CREDITODISPONIVEL FROM tb_funcionarios WHERE N_IDFUNCIONARIO = {Globais.idAluno}");
+                                        if (creditoAtualizado.Rows.Count > 0)
+                                        {
+                                            int creditosRestantes = Convert.ToInt32(creditoAtualizado.Rows[0]["N_CREDITODISPONIVEL"]);
+                                            Globais.textoLog += $"\r\nCréditos disponíveis após liberação: {creditosRestantes}";
+                                        }
+                                        else
+                                        {
+                                            Globais.textoLog += "\r\nErro ao consultar créditos atualizados.";
+                                        }
+                                    }
                                 }
                             }
                             else

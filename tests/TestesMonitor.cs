@@ -124,9 +124,9 @@ namespace SelsaRia.Tests
         public void ForaDoHorarioSemCreditoVencidoDesconhecidoOuEmAparelhoNaoCadastradoENegado()
         {
             Pessoa(5, "Ana");
-            Pessoa(6, "Fora", horario: 2);
+            Pessoa(6, "Fora", horario: 2, creditoAtivo: 1, creditos: 1);
             Pessoa(7, "Sem", creditoAtivo: 1, creditos: 0);
-            Pessoa(8, "Vencido", validadeAtiva: 1, validade: "01/01/2020");
+            Pessoa(8, "Vencido", creditoAtivo: 1, creditos: 1, validadeAtiva: 1, validade: "01/01/2020");
             Conectar(4);
 
             foreach (var id in new[] { "6", "7", "8" })
@@ -135,7 +135,9 @@ namespace SelsaRia.Tests
                 Assert.Equal(6, r["result"].Value<int>("event"));
                 Assert.Equal("Bloqueado!", r["result"].Value<string>("message"));
                 Assert.Equal("2 Bloqueado", Acesso(id));
+                Assert.Equal("{\"liberacao\": 2, \"sentidoGiro\": 1}", Corpo(Enviar("127.0.0.3", $"/API/recebeSenha?id={id}&senha=1234")));
             }
+            Assert.Equal("1 0 1", Valor("SELECT GROUP_CONCAT(N_CREDITODISPONIVEL, ' ') FROM tb_funcionarios WHERE N_IDFUNCIONARIO > 5"));
             var n = JObject.Parse(Corpo(Enviar("127.0.0.8", "/API/new_user_identified.fcgi", "user_id=5&user_name=X&time=1700000000")));
             Assert.Equal("Bloqueado!", n["result"].Value<string>("message"));
             Assert.Equal(" Bloqueado", Acesso("5"));
