@@ -43,6 +43,7 @@ namespace SelsaRia
                         Globais.nomeEventoDeGiro = match.Groups[1].Value.ToString();
                         Globais.textoLog = Globais.textoLog + "\r\nClient IP: " + ipPadrao + "\r\nNome do Evento: " + Globais.nomeEventoDeGiro;
                     }
+                    SendEmptyResponse(clientSocket);
                 }
                 else
                 {

@@ -75,7 +75,7 @@ namespace SelsaRia.Tests
             Assert.Equal(System.DateTime.Now.ToString("yyyy-MM-dd"), Valor("SELECT T_DATARENOVACAOCREDITOS FROM tb_ultimaRenovacaoCreditos"));
 
             Assert.StartsWith("HTTP/1.1 200 OK", Enviar("127.0.0.2", "/API/device_is_alive", "{}"));
-            Enviar("127.0.0.3", "/api/notifications/catra_event", "{\"event\":{\"type\":\"catra\",\"name\":\"giro\"}}");
+            Assert.StartsWith("HTTP/1.1 200 OK", Enviar("127.0.0.3", "/api/notifications/catra_event", "{\"event\":{\"type\":\"catra\",\"name\":\"giro\"}}"));
             Assert.True(NoLog("Client IP: 127.000.000.003\r\nNome do Evento: giro"));
         }
 
