@@ -59,6 +59,7 @@ namespace SelsaRia
             {
                 // Tratar as exceções aqui
                 Console.WriteLine("Error: " + ex.Message);
+                ((Socket)state).Close();
             }
         }
     }
