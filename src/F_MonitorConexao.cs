@@ -299,6 +299,7 @@ namespace SelsaRia {
         /// path starts a new 8-second timer that restores the placeholder image.
         /// </summary>
         public void ExibirFoto(Int64 idRecebido) {
+            fotoTimer?.Dispose(); // o novo caminho abaixo cria o seu próprio timer
             DataTable funcionario = Banco.RodaScript($"SELECT T_CPF, T_NOMECOMPLETO FROM tb_funcionarios WHERE N_IDFUNCIONARIO = '{idRecebido}'");
             if (funcionario.Rows.Count > 0) {
                 string cpfString = funcionario.Rows[0]["T_CPF"].ToString();
@@ -311,9 +312,7 @@ namespace SelsaRia {
                 }));
                 if (File.Exists(caminhoStringCompleto)) {
                     try {
-                        // Stops the pending reset timer before a new photo is shown. The fallback
-                        // paths create a new timer without stopping the old one, so an earlier
-                        // timer can still clear a newer photo early.
+                        // Stops the pending reset timer before a new photo is shown.
                         fotoTimer?.Change(-1, -1);
                         using (var image = Image.FromFile(caminhoStringCompleto)) {
                             // The image is resized into a new bitmap inside the using block, so
@@ -321,18 +320,21 @@ namespace SelsaRia {
                             // disposed.
                             Image imagemRedimensionada = RedimensionarImagem(image, pb_Foto.Width, pb_Foto.Height);
                             pb_Foto.Invoke((MethodInvoker)(() => { //invoca a atualização da foto no picturebox
+                                pb_Foto.Image?.Dispose();
                                 pb_Foto.Image = imagemRedimensionada;
                             }));
                         }
                         fotoTimer = new System.Threading.Timer(RemoverFoto, null, 8000, Timeout.Infinite); // Remover foto após 8 segundos
                     } catch (Exception) {
                         pb_Foto.Invoke((MethodInvoker)(() => { //invoca a atualização da foto no picturebox
+                            pb_Foto.Image?.Dispose();
                             pb_Foto.Image = Image.FromFile(defaultImagePath); //traz uma imagem generica
                         }));
                         fotoTimer = new System.Threading.Timer(RemoverFoto, null, 8000, Timeout.Infinite); // Remover foto após 8 segundos
                     }
                 } else {
                     pb_Foto.Invoke((MethodInvoker)(() => { //invoca a atualização da foto no picturebox
+                        pb_Foto.Image?.Dispose();
                         pb_Foto.Image = Image.FromFile(defaultImagePath); //traz uma imagem generica
                     }));
                     fotoTimer = new System.Threading.Timer(RemoverFoto, null, 8000, Timeout.Infinite); // Remover foto após 8 segundos
@@ -340,6 +342,7 @@ namespace SelsaRia {
                 }
             } else {
                 pb_Foto.Invoke((MethodInvoker)(() => { //invoca a atualização da foto no picturebox
+                    pb_Foto.Image?.Dispose();
                     pb_Foto.Image = Image.FromFile(this.defaultImagePath); //traz uma imagem generica
                     lb_nome.Text = "Nome:";
                 }));
@@ -355,10 +358,12 @@ namespace SelsaRia {
         private void RemoverFoto(object state) {
             if (InvokeRequired) {
                 this.Invoke(new Action(() => {
+                    pb_Foto.Image?.Dispose();
                     pb_Foto.Image = Image.FromFile(defaultImagePath);
                     lb_nome.Text = "Nome:";
                 }));
             } else {
+                pb_Foto.Image?.Dispose();
                 pb_Foto.Image = Image.FromFile(defaultImagePath);
                 lb_nome.Text = "Nome:";
             }
