@@ -65,7 +65,7 @@ namespace SelsaRia.Tests
         }
 
         [Fact]
-        public void VisitanteLiberadoEmEquipamentoModelo1EnviaSecBox()
+        public void VisitanteLiberadoEmEquipamentoModelo1EnviaSecBoxComOLoginConfigurado()
         {
             Marcar(0);
             Ui.Run(() => Ui.Clicar(c, "btn_liberarVisitante"));
@@ -73,6 +73,14 @@ namespace SelsaRia.Tests
             Assert.Equal("sec_box", (string)lib["acao"]);
             Assert.Equal("Visitante", (string)lib["user_name"]);
             Assert.Equal("1", Valor("SELECT N_IDEQUIP FROM tb_relatorioAcessos"));
+
+            // a password other than the device's (admin) is refused by it
+            Sql("UPDATE tb_equipamento SET T_SENHA = 'outra' WHERE N_IDEQUIP = 1");
+            int antes = Liberacoes("127.0.0.2");
+            Marcar(0);
+            Ui.Run(() => Ui.Clicar(c, "btn_liberarVisitante"));
+            Assert.StartsWith("Erro ao liberar acesso ao aluno!", Ui.Mensagens.Last());
+            Assert.Equal(antes, Liberacoes("127.0.0.2"));
         }
 
         [Fact]

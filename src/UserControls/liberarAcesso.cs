@@ -101,7 +101,7 @@ namespace SelsaRia.UserControls
                         string urlDevice = campos[0] + "/";
                         string equipamento2 = campos[1];
 
-                        var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
+                        var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO, tb_equipamento.T_USUARIO, tb_equipamento.T_SENHA FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
                         // Keeps only the ticked device's row (its ID is the third packed field).
                         resultTeste2.DefaultView.RowFilter = "N_IDEQUIP = " + campos[2];
                         resultTeste2 = resultTeste2.DefaultView.ToTable();
@@ -111,6 +111,7 @@ namespace SelsaRia.UserControls
                             var id = resultTeste2.Rows[0]["N_IDEQUIP"];
                             var sentido = resultTeste2.Rows[0]["N_SENTIDO"].ToString();
                             var modelo = resultTeste2.Rows[0]["N_SIDMODELO"].ToString();
+                            var login = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = resultTeste2.Rows[0]["T_USUARIO"].ToString(), password = resultTeste2.Rows[0]["T_SENHA"].ToString() }); // usuário e senha configurados do equipamento
 
                             // The release is recorded before the device is contacted, so a log row
                             // exists even when the send below fails or the model has no command.
@@ -128,7 +129,7 @@ namespace SelsaRia.UserControls
                                 {
                                     // Every release logs in again first, so a session is never
                                     // reused from an earlier click.
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     // Splitting a reply such as {"session":"abc"} on '"' gives
                                     // "{", "session", ":", "abc", "}", so index 3 is the token
                                     // "abc". If the reply has no "session", the previous value of
@@ -180,7 +181,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -205,7 +206,7 @@ namespace SelsaRia.UserControls
                             {
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -246,7 +247,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -285,7 +286,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -323,7 +324,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -362,7 +363,7 @@ namespace SelsaRia.UserControls
                                 try
                                 {
 
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -446,7 +447,7 @@ namespace SelsaRia.UserControls
                         string urlDevice = campos[0] + "/";
                         string equipamento2 = campos[1];
 
-                        var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
+                        var resultTeste2 = Banco.RodaScript($"SELECT tb_equipamento.N_IDEQUIP, tb_equipamento.N_SENTIDO, tb_savemodelo.N_SIDMODELO, tb_equipamento.T_USUARIO, tb_equipamento.T_SENHA FROM tb_equipamento JOIN tb_savemodelo ON tb_equipamento.N_IDEQUIP = tb_savemodelo.N_IDEQUIPAMENTO");
                         // Keeps only the ticked device's row (its ID is the third packed field).
                         resultTeste2.DefaultView.RowFilter = "N_IDEQUIP = " + campos[2];
                         resultTeste2 = resultTeste2.DefaultView.ToTable();
@@ -456,6 +457,7 @@ namespace SelsaRia.UserControls
                             var id = resultTeste2.Rows[0]["N_IDEQUIP"];
                             var sentido = resultTeste2.Rows[0]["N_SENTIDO"].ToString();
                             var modelo = resultTeste2.Rows[0]["N_SIDMODELO"].ToString();
+                            var login = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = resultTeste2.Rows[0]["T_USUARIO"].ToString(), password = resultTeste2.Rows[0]["T_SENHA"].ToString() }); // usuário e senha configurados do equipamento
 
                             // The logged user ID is the text shown in tb_idAluno, with single
                             // quotes doubled for the SQL literal.
@@ -466,7 +468,7 @@ namespace SelsaRia.UserControls
                             {
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -510,7 +512,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -532,7 +534,7 @@ namespace SelsaRia.UserControls
                             {
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -573,7 +575,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -612,7 +614,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -650,7 +652,7 @@ namespace SelsaRia.UserControls
                                 }
                                 try
                                 {
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
@@ -689,7 +691,7 @@ namespace SelsaRia.UserControls
                                 try
                                 {
 
-                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", "{\"login\":\"admin\",\"password\":\"admin\"}", null);
+                                    string sessionRetorno1 = ApiControlId.WebJson.Send("http://" + urlDevice + "login", login, null);
                                     if (sessionRetorno1.Contains("session"))
                                     {
                                         session = sessionRetorno1.Split('"')[3];
