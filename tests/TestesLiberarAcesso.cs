@@ -72,7 +72,7 @@ namespace SelsaRia.Tests
             var lib = UltimaLiberacao("127.0.0.2");
             Assert.Equal("sec_box", (string)lib["acao"]);
             Assert.Equal("Visitante", (string)lib["user_name"]);
-            Assert.Equal("1", Valor("SELECT N_IDEQUIP FROM tb_relatorioAcessos"));
+            Assert.Equal("0 1", Valor("SELECT N_IDUSUARIO || ' ' || N_IDEQUIP FROM tb_relatorioAcessos"));
 
             // a password other than the device's (admin) is refused by it
             Sql("UPDATE tb_equipamento SET T_SENHA = 'outra' WHERE N_IDEQUIP = 1");

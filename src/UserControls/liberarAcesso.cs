@@ -115,9 +115,8 @@ namespace SelsaRia.UserControls
 
                             // The release is recorded before the device is contacted, so a log row
                             // exists even when the send below fails or the model has no command.
-                            // Single quotes in the ID are doubled to keep the SQL string literal
-                            // closed.
-                            string queryACESSO = $"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('{tb_idAluno.Text.Replace("'", "''")}', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', {id}, 'Liberado')";
+                            // A visitor is logged as user 0, as it is sent to the device.
+                            string queryACESSO = $"INSERT INTO tb_relatorioAcessos (N_IDUSUARIO, T_DATAEHORA, N_IDEQUIP, T_TIPODEACESSO) VALUES ('0', '{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}', {id}, 'Liberado')";
                             Banco.RodaScript(queryACESSO);
 
                             // The model code decides the payload. Models 1 and 3 send a "sec_box"
