@@ -170,11 +170,11 @@ namespace SelsaRia {
                         // Convert.ToDateTime.
                         DateTime? dataRenovacaoFuncionario = funcionario["T_DATARENOVACAOCREDITO"] == DBNull.Value ? null : (DateTime?)Convert.ToDateTime(funcionario["T_DATARENOVACAOCREDITO"]);
 
-                        // Lógica para mensal (1)
+                        // Lógica por dia (1): renova a cada dia
                         if (renova == 1) {
                             AtualizarCredito(id, credito, dataRenovacaoFuncionario ?? dataAtual);
                         }
-                        // Lógica para semanal (2)
+                        // Lógica por mês (2): renova na data de renovação
                         else if (renova == 2 && dataRenovacaoFuncionario.HasValue && dataRenovacaoFuncionario.Value <= dataAtual) {
                             AtualizarCredito(id, credito, dataRenovacaoFuncionario.Value);
                         }
@@ -280,8 +280,9 @@ namespace SelsaRia {
         }
 
         /// <summary>
-        /// The new date is always 30 days after the previous one, in both weekly and monthly mode.
-        /// Example: 2024-01-10 becomes 2024-02-09.
+        /// The new date is always 30 days after the previous one, in both daily and monthly mode
+        /// (N_DIAMES 1 "Por Dia" and 2 "Por Mês" in Cadastro de usuários). Example: 2024-01-10
+        /// becomes 2024-02-09.
         /// </summary>
         internal static void AtualizarCredito(int id, int credito, DateTime dataRenovacaoAnterior) {
             // Calcula a nova data de renovação
