@@ -233,7 +233,7 @@ namespace SelsaRia
                         DateTime monitorVencimentoConvertido = DateTime.ParseExact(Globais.monitorVencimento, "dd/MM/yyyy", null);
 
 
-                        if (monitorVencimentoConvertido >= DateTime.Now)
+                        if (monitorVencimentoConvertido >= DateTime.Now.Date)
                         {
                             Globais.tipoDeAcesso = "Liberado";
                             Globais.acaoCatraca = "";

@@ -189,12 +189,15 @@ namespace SelsaRia.Tests
             string ontem = System.DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy");
             Pessoa(5, "Sem validade", validade: ontem);
             Pessoa(6, "Vencido", validadeAtiva: 1, validade: ontem);
+            Pessoa(7, "Vence hoje", validadeAtiva: 1, validade: System.DateTime.Now.ToString("dd/MM/yyyy"));
             Conectar(4);
 
             Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=5")));
             Assert.Equal("1 Liberado", Acesso("5"));
             Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=6")));
             Assert.Null(Acesso("6"));
+            Assert.Equal("OK", Corpo(Enviar("127.0.0.1", "/API/liberaIDBIO?userId=7")));
+            Assert.Equal("1 Liberado", Acesso("7"));
         }
 
         [Fact]
