@@ -20,11 +20,17 @@ namespace SelsaRia
         private void btn_confirma_Click(object sender, EventArgs e)
         {
             using (SQLiteConnection con = Banco.ConexaoBanco())
-            using (SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM tb_usuarios WHERE T_NOMEUSUARIO = @usuario AND T_SENHAUSUARIO = @senha", con))
+            using (SQLiteCommand cmd = new SQLiteCommand("SELECT T_SENHAUSUARIO FROM tb_usuarios WHERE T_NOMEUSUARIO = @usuario", con))
             {
                 cmd.Parameters.AddWithValue("@usuario", tb_usuario.Text);
-                cmd.Parameters.AddWithValue("@senha", tb_senha.Text);
-                Globais.verificaSenhaSistema = Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+                using (SQLiteDataReader senhas = cmd.ExecuteReader())
+                {
+                    Globais.verificaSenhaSistema = false;
+                    while (!Globais.verificaSenhaSistema && senhas.Read())
+                    {
+                        Globais.verificaSenhaSistema = Globais.ConfereSenha(tb_senha.Text, senhas[0].ToString());
+                    }
+                }
             }
             if (!Globais.verificaSenhaSistema)
             {

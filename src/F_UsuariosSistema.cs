@@ -91,13 +91,15 @@ public class F_UsuariosSistema : Form
         
         if (Senha.Text.Equals(ConfirmarSenha.Text))
         {
-            DataTable query = Banco.RodaScript("SELECT N_IDUSUARIO FROM tb_usuarios WHERE T_NOMEUSUARIO = '" + Usuario.Text.Replace("'", "''") + "'");
+            DataTable query = Banco.RodaScript("SELECT N_IDUSUARIO, T_SENHAUSUARIO FROM tb_usuarios WHERE T_NOMEUSUARIO = '" + Usuario.Text.Replace("'", "''") + "'");
             int idUsuario;
             
             if (query.Rows.Count > 0)
             {
                 idUsuario = Convert.ToInt32(query.Rows[0]["N_IDUSUARIO"]);
-                Banco.RodaScript($"UPDATE tb_usuarios SET T_SENHAUSUARIO = '{Senha.Text.Replace("'", "''")}' WHERE N_IDUSUARIO = {idUsuario}");
+                // A senha lida de volta no duplo clique é a guardada: fica como está.
+                string senhaGuardada = query.Rows[0]["T_SENHAUSUARIO"].ToString();
+                Banco.RodaScript($"UPDATE tb_usuarios SET T_SENHAUSUARIO = '{(Senha.Text == senhaGuardada ? senhaGuardada : Globais.HashSenha(Senha.Text)).Replace("'", "''")}' WHERE N_IDUSUARIO = {idUsuario}");
                 
                 Banco.RodaScript($@"UPDATE tb_permissaoUsuarios SET 
                             P_USUARIOS = {cadastroUsuarios},
@@ -117,7 +119,7 @@ public class F_UsuariosSistema : Form
             }
             else 
             {
-                Banco.RodaScript($"INSERT INTO tb_usuarios (T_NOMEUSUARIO, T_SENHAUSUARIO) VALUES ('{Usuario.Text.Replace("'", "''")}', '{Senha.Text.Replace("'", "''")}');");
+                Banco.RodaScript($"INSERT INTO tb_usuarios (T_NOMEUSUARIO, T_SENHAUSUARIO) VALUES ('{Usuario.Text.Replace("'", "''")}', '{Globais.HashSenha(Senha.Text)}');");
                 
                 DataTable queryIdUsuario = Banco.RodaScript("SELECT N_IDUSUARIO FROM tb_usuarios WHERE T_NOMEUSUARIO = '" + Usuario.Text.Replace("'", "''") + "'");
                 idUsuario = Convert.ToInt32(queryIdUsuario.Rows[0]["N_IDUSUARIO"]);

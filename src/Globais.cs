@@ -136,6 +136,19 @@ namespace SelsaRia
             }
             return encrypted;
         }
+        // Senha dos usuários do sistema: guardada como "sal:hash" (PBKDF2, base64). Uma senha guardada
+        // sem essa forma, de um banco anterior, confere como texto.
+        public static string HashSenha(string senha, string sal = null)
+        {
+            using (var derivacao = sal == null ? new System.Security.Cryptography.Rfc2898DeriveBytes(senha, 16, 10000)
+                                               : new System.Security.Cryptography.Rfc2898DeriveBytes(senha, Convert.FromBase64String(sal), 10000))
+                return Convert.ToBase64String(derivacao.Salt) + ":" + Convert.ToBase64String(derivacao.GetBytes(32));
+        }
+        public static bool ConfereSenha(string senha, string guardada)
+        {
+            string[] partes = guardada.Split(':');
+            return partes.Length == 2 && partes[0].Length == 24 ? HashSenha(senha, partes[0]) == guardada : senha == guardada;
+        }
 
         public static string versao = " - LITE v1.0.13";
         public static string versaoBanco = "1.0.13";

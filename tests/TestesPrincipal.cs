@@ -8,7 +8,7 @@ namespace SelsaRia.Tests
     public class TestesPrincipal : TesteComBanco
     {
         [Fact]
-        public void UsuarioDoSistemaSalvoComPermissoesEExcluidoAposConfirmar()
+        public void UsuarioDoSistemaSalvoComPermissoesESenhaEmHashEExcluidoAposConfirmar()
         {
             var f = Ui.Run(() => { var x = new F_UsuariosSistema(); x.Show(); return x; });
             Ui.Run(() =>
@@ -22,16 +22,32 @@ namespace SelsaRia.Tests
             Assert.Equal("MARIA", Valor("SELECT T_NOMEUSUARIO FROM tb_usuarios"));
             Assert.Equal("1", Valor("SELECT P_EQUIPAMENTOS FROM tb_permissaoUsuarios"));
             Assert.Equal("2", Valor("SELECT P_USUARIOS FROM tb_permissaoUsuarios"));
+            Assert.NotEqual("s3nha", Valor("SELECT T_SENHAUSUARIO FROM tb_usuarios"));
 
-            Ui.Responder<F_ConfirmaDecisao>(d => Ui.Clicar(d, "btn_confirma"));
-            Ui.Run(() =>
+            var grade = Ui.Campo<DataGridView>(f, "dataGridView1");
+            void Abrir() => Ui.Run(() =>
             {
-                var grade = Ui.Campo<DataGridView>(f, "dataGridView1");
                 Assert.Equal(1, grade.Rows.Count - (grade.AllowUserToAddRows ? 1 : 0));
                 grade.Rows[0].Selected = true;
                 Ui.Chamar(f, "dataGridView1_CellDoubleClick_1", grade, new DataGridViewCellEventArgs(0, 0));
-                Ui.Clicar(f, "btn_excluir");
             });
+            Abrir();
+            Ui.Run(() => Ui.Clicar(f, "btn_salvar"));
+            Assert.True(Ui.Run(() =>
+            {
+                using (var d = new F_SenhaSistema())
+                {
+                    d.Show();
+                    Ui.Texto(d, "tb_usuario", "MARIA");
+                    Ui.Texto(d, "tb_senha", "s3nha");
+                    Ui.Clicar(d, "btn_confirma");
+                }
+                return Globais.verificaSenhaSistema;
+            }));
+
+            Ui.Responder<F_ConfirmaDecisao>(d => Ui.Clicar(d, "btn_confirma"));
+            Abrir();
+            Ui.Run(() => Ui.Clicar(f, "btn_excluir"));
             Assert.Equal("0", Valor("SELECT COUNT(*) FROM tb_usuarios"));
             Assert.Contains("Exclusão realizada com sucesso!", Ui.Mensagens);
         }
