@@ -50,7 +50,7 @@ namespace SelsaRia
                 }
                 try
                 {
-                    string session = ApiControlId.WebJson.Send("http://" + ip + "/login", "{\"login\":\"admin\",\"password\":\"admin\"}", null).Split('"')[3];
+                    string session = ApiControlId.WebJson.Send("http://" + ip + "/login", UserControls.cadastroUsuarios.LoginDoEquipamento(ip), null).Split('"')[3];
                     using (HttpClient client = new HttpClient())
                     {
                         ByteArrayContent conteudo = new ByteArrayContent(foto);

@@ -40,7 +40,7 @@ namespace SelsaRia
             string ip = cb_equipamento.SelectedValue.ToString();
             try
             {
-                string session = ApiControlId.WebJson.Send("http://" + ip + "/login", "{\"login\":\"admin\",\"password\":\"admin\"}", null).Split('"')[3];
+                string session = ApiControlId.WebJson.Send("http://" + ip + "/login", cadastroUsuarios.LoginDoEquipamento(ip), null).Split('"')[3];
                 string cadastro = JsonConvert.SerializeObject(new JObject
                 {
                     ["type"] = "face",

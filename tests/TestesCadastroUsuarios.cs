@@ -20,7 +20,7 @@ namespace SelsaRia.Tests
         {
             Sql("UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = 600");
             Sql("INSERT INTO tb_regrasDeAcesso VALUES (1, 'Livre')");
-            Sql("INSERT INTO tb_equipamento VALUES (1, 'Facial', '127.0.0.2', '80', 'admin', 'admin', 1, 0), (2, 'Catraca', '127.0.0.3', '8090', 'admin', 'admin', 1, 0)");
+            Sql("INSERT INTO tb_equipamento VALUES (1, 'Facial', '127.0.0.4', '80', 'gerente', 's3gredo', 1, 0), (2, 'Catraca', '127.0.0.3', '8090', 'admin', 'admin', 1, 0)");
             Sql("INSERT INTO tb_savemodelo VALUES (1, 1), (2, 4)");
             Sql("INSERT INTO tb_funcionarios (N_IDFUNCIONARIO, T_NOMECOMPLETO, T_CPF, N_TIPO, N_SENHADEACESSO, N_DIAMES, N_CREDITO, N_CREDITODISPONIVEL, N_CREDITOATIVO, N_VALIDADEATIVA, N_ATIVO) VALUES (701, 'CARLA DIAS', '11144477735', 1, '55', 1, 10, 2, 1, 2, 1)");
             c = Ui.Run(() =>
@@ -97,7 +97,7 @@ namespace SelsaRia.Tests
             Assert.Contains("Cadastro inserido com sucesso!", Ui.Mensagens);
             Assert.Equal("ANA PAULA SOUZA", Valor("SELECT T_NOMECOMPLETO FROM tb_funcionarios WHERE N_IDFUNCIONARIO = 601 AND T_CPF = '52998224725'"));
             Assert.Equal("NOVO", Valor("SELECT T_TIPOCADASTRO FROM tb_guardaCadastros WHERE N_IDUSUARIO = 601 AND N_TIPOUSUARIO = 1"));
-            var noFacial = Usuario("127.0.0.2", 601);
+            var noFacial = Usuario("127.0.0.4", 601);
             Assert.Equal("ANA PAULA SOUZA", (string)noFacial["name"]);
             var hash = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes((string)noFacial["salt"] + "1234"));
             Assert.Equal(BitConverter.ToString(hash).Replace("-", "").ToLowerInvariant(), (string)noFacial["password"]);
@@ -113,7 +113,7 @@ namespace SelsaRia.Tests
                 Ui.Clicar(c, "btn_salvar");
             });
             Assert.Equal("ANA PAULA SOUZA LIMA", Valor("SELECT T_NOMECOMPLETO FROM tb_funcionarios WHERE N_IDFUNCIONARIO = 601"));
-            Assert.Equal("ANA PAULA SOUZA LIMA", (string)Usuario("127.0.0.2", 601)["name"]);
+            Assert.Equal("ANA PAULA SOUZA LIMA", (string)Usuario("127.0.0.4", 601)["name"]);
             Assert.True(Ui.Esperar(() => Usuario("127.0.0.3", 601)?["nome"]?.ToString() == "ANA PAULA SOUZA LIMA"));
             Assert.Equal("4321", (string)Usuario("127.0.0.3", 601)["senha"]);
 
@@ -124,7 +124,7 @@ namespace SelsaRia.Tests
                 Ui.Clicar(c, "btn_excluir");
             });
             Assert.True(Ui.Esperar(() => Valor("SELECT COUNT(*) FROM tb_funcionarios WHERE N_IDFUNCIONARIO = 601") == "0"));
-            Assert.Null(Usuario("127.0.0.2", 601));
+            Assert.Null(Usuario("127.0.0.4", 601));
             Assert.True(Ui.Esperar(() => Usuario("127.0.0.3", 601) == null));
         }
 
@@ -226,7 +226,7 @@ namespace SelsaRia.Tests
             var log = Ui.Campo<RichTextBox>(f, "tb_log");
             Assert.True(Ui.Esperar(() => log.Text.Contains("Foto enviada com sucesso ao equipamento: Facial")));
             Assert.Contains("O equipamento Catraca não recebe foto.", Ui.Run(() => log.Text));
-            Assert.Equal(new FileInfo(Foto).Length, (long)Aparelhos.Estado("127.0.0.2")["imagens"]["701"]);
+            Assert.Equal(new FileInfo(Foto).Length, (long)Aparelhos.Estado("127.0.0.4")["imagens"]["701"]);
             Ui.Run(() => f.Close());
         }
 
@@ -240,7 +240,7 @@ namespace SelsaRia.Tests
             Assert.Contains("Face cadastrada com sucesso no equipamento: Facial", Ui.Mensagens);
             using (var salva = Image.FromFile(Foto)) Assert.Equal(16, salva.Width);
             Assert.NotNull(FotoNaTela);
-            Assert.NotNull(Aparelhos.Estado("127.0.0.2")["imagens"]["701"]);
+            Assert.NotNull(Aparelhos.Estado("127.0.0.4")["imagens"]["701"]);
         }
 
         [Fact]

@@ -474,9 +474,26 @@ namespace SelsaRia.UserControls
             return IPsSelecionados;
         }
 
+        /// <summary>
+        /// The login body with the user and password configured for the device at this address.
+        /// </summary>
+        internal static string LoginDoEquipamento(string ip)
+        {
+            using (SQLiteConnection con = Banco.ConexaoBanco())
+            using (SQLiteCommand cmd = new SQLiteCommand("SELECT T_USUARIO, T_SENHA FROM tb_equipamento WHERE N_IPEQUIPAMENTO = @ip", con))
+            {
+                cmd.Parameters.AddWithValue("@ip", ip);
+                using (SQLiteDataReader acesso = cmd.ExecuteReader())
+                {
+                    acesso.Read();
+                    return JsonConvert.SerializeObject(new JObject { ["login"] = acesso["T_USUARIO"].ToString(), ["password"] = acesso["T_SENHA"].ToString() });
+                }
+            }
+        }
+
         private void RealizarLogin(string urlDevice, string nomeEquipErro)
         {
-            string st2 = "{\"login\":\"admin\",\"password\":\"admin\"}";
+            string st2 = LoginDoEquipamento(urlDevice.TrimEnd('/'));
             string myReturn = ApiControlId.WebJson.Send("http://" + urlDevice + "login", st2, null);
             if (myReturn.Contains("session"))
             {
