@@ -129,14 +129,16 @@ namespace SelsaRia.Tests
         }
 
         [Fact]
-        public void SalvarRecusaNomeVazioCpfCurtoECpfRepetido()
+        public void SalvarRecusaNomeVazioCpfCurtoECpfOuIdRepetido()
         {
-            foreach (var (nome, cpf) in new[] { ("", "52998224725"), ("BETO", "5299822"), ("BETO", "11144477735") })
+            Sql("UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = 700");
+            foreach (var (nome, cpf) in new[] { ("", "52998224725"), ("BETO", "5299822"), ("BETO", "11144477735"), ("BETO", "52998224725") })
             {
                 Novo(nome, cpf);
                 Ui.Run(() => Ui.Clicar(c, "btn_salvar"));
             }
-            Assert.Equal(new[] { "Verifique o campo de nome completo!", "O CPF deve ter 11 dígitos!", "CPF já cadastrado em outro usuário!" }, Ui.Mensagens);
+            Assert.Equal(new[] { "Verifique o campo de nome completo!", "O CPF deve ter 11 dígitos!", "CPF já cadastrado em outro usuário!", "ID já cadastrado em outro usuário!" }, Ui.Mensagens);
+            Assert.Equal("CARLA DIAS", Valor("SELECT T_NOMECOMPLETO FROM tb_funcionarios WHERE N_IDFUNCIONARIO = 701"));
             Assert.Equal("1", Valor("SELECT COUNT(*) FROM tb_funcionarios"));
             Assert.Equal("0", Valor("SELECT COUNT(*) FROM tb_guardaCadastros"));
         }

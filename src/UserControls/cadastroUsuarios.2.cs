@@ -349,6 +349,8 @@ namespace SelsaRia.UserControls
                     {
                         if (Convert.ToInt32(Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE N_IDFUNCIONARIO = '" + EscapaSql(tb_id.Text) + "'").Rows[0][0]) > 0)
                         {
+                            System.Windows.Forms.MessageBox.Show("ID já cadastrado em outro usuário!");
+                            return;
 
                             recebeID = tb_id.Text;
                             recebeNome = nomeCompleto.Text;
