@@ -513,6 +513,8 @@ namespace SelsaRia.UserControls
 
         private void criaHashSenha()
         {
+            recebeHash = "";
+            recebeSalt = "";
             var dadosIP = ObterListaIPs();
 
             foreach (var dados in dadosIP)
