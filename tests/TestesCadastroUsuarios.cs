@@ -144,6 +144,14 @@ namespace SelsaRia.Tests
         }
 
         [Fact]
+        public void DuploCliqueNoCabecalhoMantemAPessoaAberta()
+        {
+            Abrir("CARLA DIAS");
+            Ui.Run(() => Ui.Chamar(c, "dgv_buscaUsuario_CellDoubleClick", Pessoas, new DataGridViewCellEventArgs(1, -1)));
+            Assert.Equal("701", Ui.Run(() => Ui.Campo<Control>(c, "tb_id").Text));
+        }
+
+        [Fact]
         public void BuscaPorNomeEPorCpf()
         {
             Sql("INSERT INTO tb_funcionarios (N_IDFUNCIONARIO, T_NOMECOMPLETO, T_CPF, N_TIPO) VALUES (702, 'DANIEL COSTA', '98765432100', 1)");

@@ -109,6 +109,10 @@ namespace SelsaRia.UserControls
 
         private void dgv_buscaUsuario_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             btn_novo.Enabled = true;
             btn_salvar.Enabled= false;
             btn_editar.Enabled= false;
