@@ -152,6 +152,24 @@ namespace SelsaRia.Tests
         }
 
         [Fact]
+        public void NovoDepoisDeExcluirPelaBiometriaRecusaCpfRepetido()
+        {
+            Sql("UPDATE tb_configuracoesGerais SET N_IDBIO = 1");
+            Sql("INSERT INTO tb_funcionarios (N_IDFUNCIONARIO, T_NOMECOMPLETO, T_CPF, N_TIPO) VALUES (702, 'DANIEL COSTA', '98765432100', 1)");
+            Abrir("CARLA DIAS");
+            Ui.Run(() =>
+            {
+                Ui.Clicar(c, "btn_editar");
+                Ui.Clicar(c, "btn_excluir");
+            });
+            Assert.True(Ui.Esperar(() => Ui.Mensagens.Contains("Excluido com sucesso!")));
+            Novo("BETO", "98765432100");
+            Ui.Run(() => Ui.Clicar(c, "btn_salvar"));
+            Assert.Contains("CPF já cadastrado em outro usuário!", Ui.Mensagens);
+            Assert.Equal("1", Valor("SELECT COUNT(*) FROM tb_funcionarios WHERE T_CPF = '98765432100'"));
+        }
+
+        [Fact]
         public void BuscaPorNomeEPorCpf()
         {
             Sql("INSERT INTO tb_funcionarios (N_IDFUNCIONARIO, T_NOMECOMPLETO, T_CPF, N_TIPO) VALUES (702, 'DANIEL COSTA', '98765432100', 1)");

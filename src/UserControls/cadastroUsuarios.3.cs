@@ -158,7 +158,7 @@ namespace SelsaRia.UserControls
         #region btn_editar
         private void btn_editar_Click(object sender, EventArgs e)
         {
-            // Marks the form as editing. The device delete path sets this back to false.
+            // Marks the form as editing. Both delete paths set this back to false.
             Globais.editandoUsuario = true;
             btn_novo.Enabled = false;
             btn_salvar.Enabled = true;
@@ -320,6 +320,7 @@ namespace SelsaRia.UserControls
                     string comandoDeletarUltimoIDUsuario = "DELETE FROM tb_relatorioAcessos WHERE N_IDUSUARIO = " + userId + " ";
                     Banco.RodaScript(comandoDeletaUsuarios);
                     Banco.RodaScript(comandoDeletarUltimoIDUsuario);
+                    Globais.editandoUsuario = false;
                     btn_novo.Enabled = true;
                     btn_salvar.Enabled = false;
                     btn_editar.Enabled = false;
