@@ -84,7 +84,7 @@ public class F_UsuariosSistema : Form
         int empresa = cb_empresa.Checked ? 1 : 2;
         int usuariosSistema = cb_usuariosSistema.Checked ? 1 : 2;
 
-        if (Senha.Text == "") {
+        if (Senha.Text == "" || Usuario.Text == "") {
             MessageBox.Show("Preencha todos os campos!");
             return;
         }
@@ -150,6 +150,7 @@ public class F_UsuariosSistema : Form
         else
         {
             MessageBox.Show("Verifique se os campos foram digitados corretamente!");
+            return;
         }
 
         ID.Text = "";
