@@ -332,6 +332,7 @@ namespace SelsaRia.UserControls
                 {
                     Image imgOriginal = Image.FromStream(fs);
                     Image imgRedimensionada = ResizeImage(imgOriginal, pb_Foto.Width, pb_Foto.Height);
+                    imgOriginal.Dispose();
                     pb_Foto.Image = imgRedimensionada;
                 }
             }

@@ -199,7 +199,10 @@ namespace SelsaRia.UserControls
         {
             using (FileStream inputStream = new FileStream(caminhoDaFoto, FileMode.Open, FileAccess.Read))
             {
-                Image imagemNova = new Bitmap(Image.FromStream(inputStream), pb_Foto.Width, pb_Foto.Height);
+                Image origem = Image.FromStream(inputStream);
+                Image imagemNova = new Bitmap(origem, pb_Foto.Width, pb_Foto.Height);
+                origem.Dispose();
+                pb_Foto.Image?.Dispose();
                 pb_Foto.Image = imagemNova;
             }
         }
@@ -227,7 +230,8 @@ namespace SelsaRia.UserControls
                     using (var ms = new MemoryStream(File.ReadAllBytes(destinationPath)))
                     {
                         pb_Foto.SizeMode = PictureBoxSizeMode.StretchImage;
-                        pb_Foto.Image = Image.FromStream(ms);
+                        using (Image imagem = Image.FromStream(ms))
+                            pb_Foto.Image = new Bitmap(imagem);
                     }
 
                     MessageBox.Show("Imagem salva com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
