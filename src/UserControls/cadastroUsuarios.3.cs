@@ -462,10 +462,10 @@ namespace SelsaRia.UserControls
                                     deletaControlID(ip, nomeEquipErro);
                                     break;
                                 case 4:
-                                    deletaJallevo(ip, nomeEquipErro);
+                                    await deletaJallevo(ip, nomeEquipErro);
                                     break;
                                 case 5:
-                                    deletaJallevo(ip, nomeEquipErro);
+                                    await deletaJallevo(ip, nomeEquipErro);
                                     break;
                                 case 6:
                                     deletaControlID(ip, nomeEquipErro);
@@ -648,11 +648,10 @@ namespace SelsaRia.UserControls
         }
 
         /// <summary>
-        /// This is async void, so the caller's loop does not wait for it. Everything up to the
-        /// first await runs at once, so the ID is read before the form is cleared. The HTTP reply
-        /// and the database delete finish later.
+        /// The caller's loop awaits it, so the database delete is done before the form is cleared
+        /// and the total is counted.
         /// </summary>
-        private async void deletaJallevo(string ip, string nomeEquipErro)
+        private async Task deletaJallevo(string ip, string nomeEquipErro)
         {
             //EXCLUIR USUARIO JALLEVO
             try
