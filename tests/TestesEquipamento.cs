@@ -184,7 +184,9 @@ namespace SelsaRia.Tests
         {
             var f = AparelhoSelecionado(1);
             string servidor = $"http://{Globais.ipServer}:8055/API";
-            Enviar(f, "btn_ativarOnline", "127.0.0.3", e => (string)e["online"] == "1" && (string)e["servidorOnline"] == servidor, 8090);
+            // the Monitor tests may have left this device online: wait for this send itself
+            int envios = (int?)Aparelhos.Estado("127.0.0.3", 8090)["contadores"]["/salvaOperacao"] ?? 0;
+            Enviar(f, "btn_ativarOnline", "127.0.0.3", e => (int?)e["contadores"]["/salvaOperacao"] == envios + 1 && (string)e["online"] == "1" && (string)e["servidorOnline"] == servidor, 8090);
             Enviar(f, "btn_desativarOnline", "127.0.0.3", e => (string)e["online"] == "2" && (string)e["servidorOnline"] == "", 8090);
             Enviar(f, "btn_enviarModoOperacao", "127.0.0.3", e => e["configGiro"].Type == JTokenType.Object && (string)e["configGiro"]["sentidoGiroID"] == "2", 8090);
             int antes = (int)Aparelhos.Estado("127.0.0.3", 8090)["contadores"]["/salvaOperacao"];
