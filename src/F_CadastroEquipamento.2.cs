@@ -3,7 +3,6 @@ using System.Data;
 using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Globais = SelsaRia.Globais;
 
@@ -94,7 +93,7 @@ namespace SelsaRia
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {Globais.nomeEquip}";
 
                 // Login no equipamento
-                string loginResponse = ApiControlId.WebJson.Send("http://" + urlDevice + "login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
+                string loginResponse = ApiControlId.WebJson.Send("http://" + urlDevice + "login", Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null);
 
                 if (loginResponse.Contains("session"))
                 {
@@ -162,7 +161,7 @@ namespace SelsaRia
             try
             {
                 string url = "http://" + mtb_controladora.Text + "/";
-                session = ApiControlId.WebJson.Send(url + "login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null).Split('"')[3];
+                session = ApiControlId.WebJson.Send(url + "login", Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null).Split('"')[3];
                 string json = $"{{\"day\":{agora.Day},\"month\":{agora.Month},\"year\":{agora.Year},\"hour\":{agora.Hour},\"minute\":{agora.Minute},\"second\":{agora.Second}}}";
                 ApiControlId.WebJson.Send(url + "set_system_time", json, session);
                 tb_log.Text += $"\r\n[{DateTime.Now}] Data e hora enviadas com sucesso no equipamento: {nomeEquipErro}\r\n";
@@ -268,7 +267,7 @@ namespace SelsaRia
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {nomeEquipErro}";
 
                 string resposta = ApiControlId.WebJson.Send("http://" + controladora + "login",
-                    JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
+                    Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null);
                 // If the reply has no "session", the previous value of the session field is
                 // reused, or the field's current value if none was set.
                 if (resposta.Contains("session"))
@@ -410,7 +409,7 @@ namespace SelsaRia
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {nomeEquipErro}";
 
                 string resposta = ApiControlId.WebJson.Send("http://" + controladora + "login",
-                    JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
+                    Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null);
                 if (resposta.Contains("session"))
                 {
                     session = resposta.Split('"')[3];

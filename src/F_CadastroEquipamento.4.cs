@@ -1,7 +1,6 @@
 using Guna.UI2.WinForms;
 using System.Security.Cryptography;
 using ApiControlId;
-using Newtonsoft.Json;
 using System.Net.Http;
 using System.Data;
 using System.Data.SQLite;
@@ -392,7 +391,7 @@ namespace SelsaRia
             {
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {bioNome}";
                 // Logs in first, because set_configuration needs the session token.
-                string resultado = WebJson.Send($"http://{urlIdFace}login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
+                string resultado = WebJson.Send($"http://{urlIdFace}login", Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null);
 
                 // If the reply has no session, the session field keeps whatever value it held from
                 // an earlier call.
@@ -458,7 +457,7 @@ namespace SelsaRia
             try
             {
                 tb_log.Text += $"\r\n[{DateTime.Now}] Equipamento: {bioNome}";
-                string resultado = WebJson.Send($"http://{urlIdFace}login", JsonConvert.SerializeObject(new { login = tb_UsuarioEquip.Text, password = tb_SenhaEquip.Text }), null);
+                string resultado = WebJson.Send($"http://{urlIdFace}login", Globais.LoginEquipamento(tb_UsuarioEquip.Text, tb_SenhaEquip.Text), null);
 
                 if (resultado.Contains("session"))
                 {

@@ -73,7 +73,7 @@ namespace SelsaRia {
                 try {
                     Uri uri = new Uri("http://" + IPEquipamento + "login.fcgi");
 
-                    string jsonRequestString = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = Usuario, password = Senha });
+                    string jsonRequestString = Globais.LoginEquipamento(Usuario, Senha);
                     var content = new StringContent(jsonRequestString, System.Text.Encoding.UTF8);
                     var response = await sessionRequest.PostAsync(uri, content);
                     var responseContent = await response.Content.ReadAsStringAsync();

@@ -136,6 +136,9 @@ namespace SelsaRia
             }
             return encrypted;
         }
+        // Corpo do login de um equipamento, com o usuário e a senha configurados para ele.
+        public static string LoginEquipamento(string usuario, string senha) =>
+            Newtonsoft.Json.JsonConvert.SerializeObject(new { login = usuario, password = senha });
         // Senha dos usuários do sistema: guardada como "sal:hash" (PBKDF2, base64). Uma senha guardada
         // sem essa forma, de um banco anterior, confere como texto.
         public static string HashSenha(string senha, string sal = null)

@@ -491,7 +491,7 @@ namespace SelsaRia.UserControls
                 using (SQLiteDataReader acesso = cmd.ExecuteReader())
                 {
                     acesso.Read();
-                    return JsonConvert.SerializeObject(new JObject { ["login"] = acesso["T_USUARIO"].ToString(), ["password"] = acesso["T_SENHA"].ToString() });
+                    return Globais.LoginEquipamento(acesso["T_USUARIO"].ToString(), acesso["T_SENHA"].ToString());
                 }
             }
         }

@@ -111,7 +111,7 @@ namespace SelsaRia.UserControls
                             var id = resultTeste2.Rows[0]["N_IDEQUIP"];
                             var sentido = resultTeste2.Rows[0]["N_SENTIDO"].ToString();
                             var modelo = resultTeste2.Rows[0]["N_SIDMODELO"].ToString();
-                            var login = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = resultTeste2.Rows[0]["T_USUARIO"].ToString(), password = resultTeste2.Rows[0]["T_SENHA"].ToString() }); // usuário e senha configurados do equipamento
+                            var login = Globais.LoginEquipamento(resultTeste2.Rows[0]["T_USUARIO"].ToString(), resultTeste2.Rows[0]["T_SENHA"].ToString()); // usuário e senha configurados do equipamento
 
                             // The release is recorded before the device is contacted, so a log row
                             // exists even when the send below fails or the model has no command.
@@ -456,7 +456,7 @@ namespace SelsaRia.UserControls
                             var id = resultTeste2.Rows[0]["N_IDEQUIP"];
                             var sentido = resultTeste2.Rows[0]["N_SENTIDO"].ToString();
                             var modelo = resultTeste2.Rows[0]["N_SIDMODELO"].ToString();
-                            var login = Newtonsoft.Json.JsonConvert.SerializeObject(new { login = resultTeste2.Rows[0]["T_USUARIO"].ToString(), password = resultTeste2.Rows[0]["T_SENHA"].ToString() }); // usuário e senha configurados do equipamento
+                            var login = Globais.LoginEquipamento(resultTeste2.Rows[0]["T_USUARIO"].ToString(), resultTeste2.Rows[0]["T_SENHA"].ToString()); // usuário e senha configurados do equipamento
 
                             // The logged user ID is the text shown in tb_idAluno, with single
                             // quotes doubled for the SQL literal.
