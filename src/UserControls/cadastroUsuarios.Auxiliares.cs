@@ -12,7 +12,7 @@ namespace SelsaRia.UserControls
         public static string caminhoPastaWebCam = caminho + @"\DADOS\WEBCAM\";
 
         // Converte um IP com blocos de 3 dígitos: "192.168.000.050" -> "192.168.0.50"
-        internal static string bn(string ip)
+        internal static string FormatarIP(string ip)
         {
             // Remove os pontos: 192.168.000.050 -> 192168000050
             string ipSemPontos = ip.Replace(".", "");
