@@ -226,13 +226,13 @@ namespace SelsaRia.UserControls
         {
             string BuscaSQL2 = "SELECT N_IDBIO FROM tb_configuracoesGerais";
 
-            DataTable buscaControlIDluxandRegra = new DataTable();
+            DataTable configuracaoIDBIO = new DataTable();
 
-            buscaControlIDluxandRegra = Banco.RodaScript(BuscaSQL2);
+            configuracaoIDBIO = Banco.RodaScript(BuscaSQL2);
 
-            if (buscaControlIDluxandRegra.Rows.Count > 0)
+            if (configuracaoIDBIO.Rows.Count > 0)
             {
-                if (buscaControlIDluxandRegra.Rows[0]["N_IDBIO"].ToString() == "1")
+                if (configuracaoIDBIO.Rows[0]["N_IDBIO"].ToString() == "1")
                 {
 
 
@@ -317,9 +317,9 @@ namespace SelsaRia.UserControls
                     // The person row is removed first, then their access-report rows, both matched
                     // by the same numeric ID.
                     string comandoDeletaUsuarios = "DELETE FROM tb_funcionarios WHERE N_IDFUNCIONARIO = " + userId + " ";
-                    string comandoDeletarUltimoIDUsuario = "DELETE FROM tb_relatorioAcessos WHERE N_IDUSUARIO = " + userId + " ";
+                    string comandoDeletaRelatAcessos = "DELETE FROM tb_relatorioAcessos WHERE N_IDUSUARIO = " + userId + " ";
                     Banco.RodaScript(comandoDeletaUsuarios);
-                    Banco.RodaScript(comandoDeletarUltimoIDUsuario);
+                    Banco.RodaScript(comandoDeletaRelatAcessos);
                     Globais.editandoUsuario = false;
                     btn_novo.Enabled = true;
                     btn_salvar.Enabled = false;
@@ -579,8 +579,8 @@ namespace SelsaRia.UserControls
             // Runs on every path, including when the configuration table is empty, so lb_total
             // always reflects the database after the handler.
             DataTable total = Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE N_TIPO = 1");
-            int usuariosNoEquipamento = Convert.ToInt32(total.Rows[0][0]);
-            lb_total.Text = $"Total: {usuariosNoEquipamento}";
+            int totalUsuarios = Convert.ToInt32(total.Rows[0][0]);
+            lb_total.Text = $"Total: {totalUsuarios}";
 
             // Shown unconditionally. Errors from devices appear only in tb_logEnvio.
             MessageBox.Show("Excluido com sucesso!");
