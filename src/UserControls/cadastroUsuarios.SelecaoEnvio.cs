@@ -498,8 +498,8 @@ namespace SelsaRia.UserControls
 
         private void RealizarLogin(string urlDevice, string nomeEquipErro)
         {
-            string st2 = LoginDoEquipamento(urlDevice.TrimEnd('/'));
-            string myReturn = ApiControlId.WebJson.Send("http://" + urlDevice + "login", st2, null);
+            string jsonLogin = LoginDoEquipamento(urlDevice.TrimEnd('/'));
+            string myReturn = ApiControlId.WebJson.Send("http://" + urlDevice + "login", jsonLogin, null);
             if (myReturn.Contains("session"))
             {
                 session = myReturn.Split('"')[3];
@@ -535,11 +535,11 @@ namespace SelsaRia.UserControls
                     // Adicionar à textBox
                     tb_logEnvio.Text += $"\r\n[{DateTime.Now}]  Enviando Senha para equipamento: {devicename}";
 
-                    string st5 = JsonConvert.SerializeObject(new JObject
+                    string jsonSenha = JsonConvert.SerializeObject(new JObject
                     {
                         ["password"] = recebeSenha ?? string.Empty
                     });
-                    string resultstring = ApiControlId.WebJson.Send("http://" + ipAddress + "/user_hash_password", st5, session);
+                    string resultstring = ApiControlId.WebJson.Send("http://" + ipAddress + "/user_hash_password", jsonSenha, session);
 
                     int passwordStartIndex = resultstring.IndexOf("\"password\":\"") + "\"password\":\"".Length;
                     int passwordEndIndex = resultstring.IndexOf("\",\"", passwordStartIndex);
@@ -625,7 +625,7 @@ namespace SelsaRia.UserControls
                 tb_logEnvio.Text += $"\r\n[{DateTime.Now}] Enviando aluno para equipamento: {nomeEquipErro}";
 
                 // Enviar aluno para catraca
-                string st4 = JsonConvert.SerializeObject(new JObject
+                string jsonUsuario = JsonConvert.SerializeObject(new JObject
                 {
                     ["object"] = "users",
                     ["values"] = new JArray
@@ -641,7 +641,7 @@ namespace SelsaRia.UserControls
                     }
                 });
 
-                ApiControlId.WebJson.Send("http://" + urlDevice + "/create_objects", st4, session);
+                ApiControlId.WebJson.Send("http://" + urlDevice + "/create_objects", jsonUsuario, session);
 
                 tb_logEnvio.Text += $"\r\n[{DateTime.Now}] Cadastrado com sucesso no equipamento: {nomeEquipErro}\r\n";
             }
