@@ -90,7 +90,7 @@ namespace SelsaRia.UserControls
 
                 string jsonOperations1 = @"{""object"":""users"",""values"":{""name"":""" + recebeNome + @""", ""password"":""" + recebeHash + @""", ""salt"":""" + recebeSalt + @"""},""where"":{""users"":{""id"":" + recebeID + @"}}}";
 
-                var postResponse1 = ApiControlId.WebJson.Send("http://" + urlDevice + "/modify_objects", jsonOperations1, session);
+                ApiControlId.WebJson.Send("http://" + urlDevice + "/modify_objects", jsonOperations1, session);
 
                 tb_logEnvio.Text += $"\r\n[{DateTime.Now}]  Alterado com sucesso no equipamento: {nomeEquipErro}\r\n";
             }

@@ -130,10 +130,9 @@ namespace SelsaRia.UserControls
                 // Changes the in-memory DataTable only. The database is updated by the UPDATE
                 // statement below.
                 gerandoIDUsuario.Rows[gerandoIDUsuario.Rows.Count - 1]["N_ULTIMOIDFUNCIONARIO"] = novoIDUsuario;
-                string novoIDUsuario2 = novoIDUsuario.ToString();
                 // The WHERE clause matches the value just read. If the stored value has changed
                 // since then, no row is updated.
-                string comandoUltimoIDUsuario = $"UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = {novoIDUsuario2} WHERE N_ULTIMOIDFUNCIONARIO = {ultimoID}";
+                string comandoUltimoIDUsuario = $"UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = {novoIDUsuario} WHERE N_ULTIMOIDFUNCIONARIO = {ultimoID}";
                 Banco.RodaScript(comandoUltimoIDUsuario);
             }
             else
