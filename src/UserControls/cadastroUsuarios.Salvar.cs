@@ -332,7 +332,7 @@ namespace SelsaRia.UserControls
                         }
                         Globais.editandoUsuario = false;
                     }
-                    int totalCadastros = Convert.ToInt32(Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE " + "N_TIPO = 1").Rows[0][0]);
+                    int totalCadastros = Convert.ToInt32(Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE N_TIPO = 1").Rows[0][0]);
                     lb_total.Text = "Total: " + totalCadastros.ToString();
                 }
                 else
@@ -576,7 +576,7 @@ namespace SelsaRia.UserControls
                             }
                             Globais.editandoUsuario = false;
                         }
-                        int totalCadastros = Convert.ToInt32(Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE " + "N_TIPO = 1").Rows[0][0]);
+                        int totalCadastros = Convert.ToInt32(Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE N_TIPO = 1").Rows[0][0]);
                         lb_total.Text = "Total: " + totalCadastros.ToString();
                     }
                 }
