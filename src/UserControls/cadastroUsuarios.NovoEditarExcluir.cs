@@ -130,10 +130,9 @@ namespace SelsaRia.UserControls
                 // Changes the in-memory DataTable only. The database is updated by the UPDATE
                 // statement below.
                 gerandoIDUsuario.Rows[gerandoIDUsuario.Rows.Count - 1]["N_ULTIMOIDFUNCIONARIO"] = novoIDUsuario;
-                string novoIDUsuario2 = novoIDUsuario.ToString();
                 // The WHERE clause matches the value just read. If the stored value has changed
                 // since then, no row is updated.
-                string comandoUltimoIDUsuario = $"UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = {novoIDUsuario2} WHERE N_ULTIMOIDFUNCIONARIO = {ultimoID}";
+                string comandoUltimoIDUsuario = $"UPDATE tb_ultimoIDFuncionario SET N_ULTIMOIDFUNCIONARIO = {novoIDUsuario} WHERE N_ULTIMOIDFUNCIONARIO = {ultimoID}";
                 Banco.RodaScript(comandoUltimoIDUsuario);
             }
             else
@@ -226,13 +225,13 @@ namespace SelsaRia.UserControls
         {
             string BuscaSQL2 = "SELECT N_IDBIO FROM tb_configuracoesGerais";
 
-            DataTable buscaControlIDluxandRegra = new DataTable();
+            DataTable configuracaoIDBIO = new DataTable();
 
-            buscaControlIDluxandRegra = Banco.RodaScript(BuscaSQL2);
+            configuracaoIDBIO = Banco.RodaScript(BuscaSQL2);
 
-            if (buscaControlIDluxandRegra.Rows.Count > 0)
+            if (configuracaoIDBIO.Rows.Count > 0)
             {
-                if (buscaControlIDluxandRegra.Rows[0]["N_IDBIO"].ToString() == "1")
+                if (configuracaoIDBIO.Rows[0]["N_IDBIO"].ToString() == "1")
                 {
 
 
@@ -317,9 +316,9 @@ namespace SelsaRia.UserControls
                     // The person row is removed first, then their access-report rows, both matched
                     // by the same numeric ID.
                     string comandoDeletaUsuarios = "DELETE FROM tb_funcionarios WHERE N_IDFUNCIONARIO = " + userId + " ";
-                    string comandoDeletarUltimoIDUsuario = "DELETE FROM tb_relatorioAcessos WHERE N_IDUSUARIO = " + userId + " ";
+                    string comandoDeletaRelatAcessos = "DELETE FROM tb_relatorioAcessos WHERE N_IDUSUARIO = " + userId + " ";
                     Banco.RodaScript(comandoDeletaUsuarios);
-                    Banco.RodaScript(comandoDeletarUltimoIDUsuario);
+                    Banco.RodaScript(comandoDeletaRelatAcessos);
                     Globais.editandoUsuario = false;
                     btn_novo.Enabled = true;
                     btn_salvar.Enabled = false;
@@ -579,8 +578,8 @@ namespace SelsaRia.UserControls
             // Runs on every path, including when the configuration table is empty, so lb_total
             // always reflects the database after the handler.
             DataTable total = Banco.RodaScript("SELECT COUNT(*) FROM tb_funcionarios WHERE N_TIPO = 1");
-            int usuariosNoEquipamento = Convert.ToInt32(total.Rows[0][0]);
-            lb_total.Text = $"Total: {usuariosNoEquipamento}";
+            int totalUsuarios = Convert.ToInt32(total.Rows[0][0]);
+            lb_total.Text = $"Total: {totalUsuarios}";
 
             // Shown unconditionally. Errors from devices appear only in tb_logEnvio.
             MessageBox.Show("Excluido com sucesso!");
