@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using Globais = SelsaRia.Globais;
 
 namespace SelsaRia
 {
