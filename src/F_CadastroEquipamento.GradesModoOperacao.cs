@@ -242,8 +242,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                var selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView rowView)
+                if (cb_Modelos.SelectedItem is DataRowView rowView)
                 {
                     // Acessa o valor do campo `N_IDMODELO` em vez do índice.
                     int modelo = Convert.ToInt32(rowView["N_IDMODELO"]);
@@ -406,7 +405,7 @@ namespace SelsaRia
                 tb_log.Text += $"\r\n[{DateTime.Now}] Enviando modo de operação para o equipamento: {bioNome}";
                 string modeoperacao = "{\"catra\":{\"operation_mode\":\"" + operation_mode + "\"}}";
 
-                var resultadocreate = WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
+                WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
 
                 // This line is reached whenever Send returns without throwing. The reply body is
                 // not examined.
@@ -468,7 +467,7 @@ namespace SelsaRia
                 tb_log.Text += $"\r\n[{DateTime.Now}] Enviando modo de operação para o equipamento: {bioNome}";
                 string modeoperacao = "{\"sec_box\":{\"catra_default_fsm\":\"" + operation_mode + "\"}}";
 
-                var resultadocreate = WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
+                WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
 
                 tb_log.Text += $"\r\n[{DateTime.Now}] Modo de operação enviado com sucesso no equipamento: {bioNome}\r\n";
             }

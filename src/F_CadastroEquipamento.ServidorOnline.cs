@@ -201,8 +201,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                object selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView dataRowView)
+                if (cb_Modelos.SelectedItem is DataRowView dataRowView)
                 {
                     // Convert.ToInt32 throws if N_IDMODELO is DBNull or not numeric.
                     int itemSelecionado = Convert.ToInt32(dataRowView["N_IDMODELO"]);
@@ -345,8 +344,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                object selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView dataRowView)
+                if (cb_Modelos.SelectedItem is DataRowView dataRowView)
                 {
                     int itemSelecionado = Convert.ToInt32(dataRowView["N_IDMODELO"]);
                     switch (itemSelecionado)

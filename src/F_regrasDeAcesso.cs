@@ -66,8 +66,7 @@ namespace SelsaRia
                            "ORDER BY N_IDEQUIP";
             // The aliases ID, Nome and IP name the grid columns that the double-click handler
             // reads by name, so renaming them breaks adding devices.
-            var tb_regrasUsuarios = Banco.RodaScript(query);
-            dgv_equipamentos.DataSource = tb_regrasUsuarios;
+            dgv_equipamentos.DataSource = Banco.RodaScript(query);
         }
 
         // Função para buscar as regras
@@ -79,8 +78,7 @@ namespace SelsaRia
                                 "N_IDREGRADEACESSO as 'ID', " +
                                 "T_NOMEREGRADEACESSO as 'Nome' " +
                            "FROM tb_regrasDeAcesso";
-            var tb_regrasUsuarios = Banco.RodaScript(query);
-            dgv_regrasDeAcesso.DataSource = tb_regrasUsuarios;
+            dgv_regrasDeAcesso.DataSource = Banco.RodaScript(query);
         }
 
         // Botão de nova regra de acesso
