@@ -357,7 +357,7 @@ namespace SelsaRia
         private void enviaOperacaoControlID()
         {
             string urlIdFace = $"{mtb_controladora.Text}/";
-            string bioNome = $"{tb_nomeEquipamento.Text}";
+            string bioNome = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
 
@@ -398,7 +398,7 @@ namespace SelsaRia
                 {
                     // Takes the fourth piece when the reply is split on double quotes. For
                     // {"session":"abc"} the pieces are {, session, :, abc, }, so index 3 is abc.
-                    session = resultado.Split('\"')[3].ToString();
+                    session = resultado.Split('\"')[3];
                     tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
                 }
 
@@ -425,7 +425,7 @@ namespace SelsaRia
         private void enviaOperacaoNEXT()
         {
             string urlIdFace = $"{mtb_controladora.Text}/";
-            string bioNome = $"{tb_nomeEquipamento.Text}";
+            string bioNome = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
             if (cb_padrao.Checked)
@@ -460,7 +460,7 @@ namespace SelsaRia
 
                 if (resultado.Contains("session"))
                 {
-                    session = resultado.Split('\"')[3].ToString();
+                    session = resultado.Split('\"')[3];
                     tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
                 }
 
@@ -483,8 +483,8 @@ namespace SelsaRia
         /// </summary>
         private async void enviaOperacaoJallevo()
         {
-            string EquipErro = $"{mtb_controladora.Text}";
-            string nomeEquipErro = $"{tb_nomeEquipamento.Text}";
+            string EquipErro = mtb_controladora.Text;
+            string nomeEquipErro = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
             if (cb_padrao.Checked)
