@@ -68,13 +68,13 @@ namespace SelsaRia
             }
             // If the selected item is not a DataRowView, this returns before any control is
             // written, and the form keeps whatever the previous call set.
-            DataRowView departamentos = cb_Modelos.SelectedItem as DataRowView;
-            if (departamentos == null)
+            DataRowView linhaModelo = cb_Modelos.SelectedItem as DataRowView;
+            if (linhaModelo == null)
                 return;
             // Convert.ToInt32 throws if N_IDMODELO holds DBNull or non-numeric text, so every row
             // bound to cb_Modelos needs a number there. After this lookup, only editandoEquip
             // values 0, 1 and 2 change the form. Any other value leaves all controls as they were.
-            int idModelo = Convert.ToInt32(departamentos["N_IDMODELO"]);
+            int idModelo = Convert.ToInt32(linhaModelo["N_IDMODELO"]);
             // PARA INSERIR NOVO EQUIPAMENTO
             if (editandoEquip == 0)
             {

@@ -483,7 +483,7 @@ namespace SelsaRia
         /// </summary>
         private async void enviaOperacaoJallevo()
         {
-            string EquipErro = mtb_controladora.Text;
+            string ipControladora = mtb_controladora.Text;
             string nomeEquipErro = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
@@ -522,7 +522,7 @@ namespace SelsaRia
 
             // inverteGiro is always sent as 2 here, independent of cb_inverteGiro, and the port
             // comes from tb_Porta.
-            var url = $"http://{EquipErro}:{tb_Porta.Text}/setConfigGiro?sentidoGiroID={operation_mode}&inverteGiro=2";
+            var url = $"http://{ipControladora}:{tb_Porta.Text}/setConfigGiro?sentidoGiroID={operation_mode}&inverteGiro=2";
 
             using (HttpClient client = new HttpClient())
             {

@@ -96,8 +96,8 @@ namespace SelsaRia {
         public F_CadastroEquipamento() {
             InitializeComponent();
             this.Text = "Cadastro de Equipamentos - Jallevo Acesso " + Globais.versao;
-            F_SenhaSistema senhate = new F_SenhaSistema();
-            senhate.ShowDialog();
+            F_SenhaSistema telaSenha = new F_SenhaSistema();
+            telaSenha.ShowDialog();
             // All mode checkboxes share one handler so it can treat them as a group. lastChecked
             // holds the state it uses for that.
             cb_padrao.CheckedChanged += CheckBox_CheckedChanged;
@@ -651,9 +651,9 @@ namespace SelsaRia {
             // This cast requires cb_sentidoGiroControladora to hold ComboboxItem entries.
             // CarregarOpcoesBusca fills them and selects index 0, so SelectedItem is not null
             // after Load.
-            int selectedIndex = ((ComboboxItem)cb_sentidoGiroControladora.SelectedItem).Value;
+            int sentidoGiro = ((ComboboxItem)cb_sentidoGiroControladora.SelectedItem).Value;
 
-            Banco.RodaScript($"INSERT INTO tb_equipamento (N_IDEQUIP, T_NOMEEQUIPAMENTO, N_IPEQUIPAMENTO, N_PORTA, T_USUARIO, T_SENHA, N_SENTIDO, N_INVERTEGIRO) VALUES ('{EscapaSql(tb_ID.Text)}', '{EscapaSql(tb_nomeEquipamento.Text)}', '{EscapaSql(mtb_controladora.Text)}', '{EscapaSql(tb_Porta.Text)}', '{EscapaSql(tb_UsuarioEquip.Text)}', '{EscapaSql(tb_SenhaEquip.Text)}', '{selectedIndex}', 2) ");
+            Banco.RodaScript($"INSERT INTO tb_equipamento (N_IDEQUIP, T_NOMEEQUIPAMENTO, N_IPEQUIPAMENTO, N_PORTA, T_USUARIO, T_SENHA, N_SENTIDO, N_INVERTEGIRO) VALUES ('{EscapaSql(tb_ID.Text)}', '{EscapaSql(tb_nomeEquipamento.Text)}', '{EscapaSql(mtb_controladora.Text)}', '{EscapaSql(tb_Porta.Text)}', '{EscapaSql(tb_UsuarioEquip.Text)}', '{EscapaSql(tb_SenhaEquip.Text)}', '{sentidoGiro}', 2) ");
             // SelectedValue is placed into the SQL unquoted, so it must be the numeric N_IDMODELO.
             // The caller only gets here after confirming that a model row is selected.
             Banco.RodaScript($"INSERT INTO tb_savemodelo (N_IDEQUIPAMENTO, N_SIDMODELO) VALUES ('{EscapaSql(tb_ID.Text)}', {cb_Modelos.SelectedValue})");
@@ -664,9 +664,9 @@ namespace SelsaRia {
         /// N_INVERTEGIRO is not changed on update.
         /// </summary>
         private void updateEquipComum() {
-            int selectedIndex = ((ComboboxItem)cb_sentidoGiroControladora.SelectedItem).Value;
+            int sentidoGiro = ((ComboboxItem)cb_sentidoGiroControladora.SelectedItem).Value;
 
-            Banco.RodaScript($"UPDATE tb_equipamento SET T_NOMEEQUIPAMENTO = '{EscapaSql(tb_nomeEquipamento.Text)}', N_IPEQUIPAMENTO = '{EscapaSql(mtb_controladora.Text)}', N_PORTA = '{EscapaSql(tb_Porta.Text)}', T_USUARIO = '{EscapaSql(tb_UsuarioEquip.Text)}', T_SENHA = '{EscapaSql(tb_SenhaEquip.Text)}', N_SENTIDO = '{selectedIndex}' WHERE N_IDEQUIP = '{EscapaSql(tb_ID.Text)}'");
+            Banco.RodaScript($"UPDATE tb_equipamento SET T_NOMEEQUIPAMENTO = '{EscapaSql(tb_nomeEquipamento.Text)}', N_IPEQUIPAMENTO = '{EscapaSql(mtb_controladora.Text)}', N_PORTA = '{EscapaSql(tb_Porta.Text)}', T_USUARIO = '{EscapaSql(tb_UsuarioEquip.Text)}', T_SENHA = '{EscapaSql(tb_SenhaEquip.Text)}', N_SENTIDO = '{sentidoGiro}' WHERE N_IDEQUIP = '{EscapaSql(tb_ID.Text)}'");
             Banco.RodaScript($"UPDATE tb_savemodelo SET N_SIDMODELO = {cb_Modelos.SelectedValue} WHERE N_IDEQUIPAMENTO = '{EscapaSql(tb_ID.Text)}'");
         }
     }
