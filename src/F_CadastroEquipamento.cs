@@ -259,7 +259,7 @@ namespace SelsaRia {
                     tb_log.ScrollToCaret();
                 };
 
-                CarregarOpcoesBusca();
+                CarregarOpcoesSentido();
 
                 // quantiaEquipamentos stays 0 when the table has no row or the value is not an
                 // int. In that case the limit check in btn_salvar_Click rejects saves once any
@@ -338,7 +338,7 @@ namespace SelsaRia {
         /// Direction codes stored in the N_SENTIDO columns are 1 for both directions, 2 for entry
         /// and 3 for exit. Each combo starts on "Ambos".
         /// </summary>
-        private void CarregarOpcoesBusca() {
+        private void CarregarOpcoesSentido() {
             cb_sentidoGiroControladora.Items.Add(new ComboboxItem("Ambos", 1));
             cb_sentidoGiroControladora.Items.Add(new ComboboxItem("Entrada", 2));
             cb_sentidoGiroControladora.Items.Add(new ComboboxItem("Saída", 3));
@@ -649,7 +649,7 @@ namespace SelsaRia {
         /// </summary>
         private void salvaEquipComum() {
             // This cast requires cb_sentidoGiroControladora to hold ComboboxItem entries.
-            // CarregarOpcoesBusca fills them and selects index 0, so SelectedItem is not null
+            // CarregarOpcoesSentido fills them and selects index 0, so SelectedItem is not null
             // after Load.
             int sentidoGiro = ((ComboboxItem)cb_sentidoGiroControladora.SelectedItem).Value;
 
