@@ -62,7 +62,7 @@ namespace SelsaRia
             tb_log = new System.Windows.Forms.RichTextBox();
             panel2 = new System.Windows.Forms.Panel();
             panel3 = new System.Windows.Forms.Panel();
-            dgv_duploFacialControladora = new System.Windows.Forms.TabControl();
+            tab_tiposEquipamento = new System.Windows.Forms.TabControl();
             tp_comum = new System.Windows.Forms.TabPage();
             label5 = new System.Windows.Forms.Label();
             dgv_comum = new System.Windows.Forms.DataGridView();
@@ -76,7 +76,7 @@ namespace SelsaRia
             configuraçõesEquip.SuspendLayout();
             tp_Configuracoes.SuspendLayout();
             tp_Avancadas.SuspendLayout();
-            dgv_duploFacialControladora.SuspendLayout();
+            tab_tiposEquipamento.SuspendLayout();
             tp_comum.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(dgv_comum)).BeginInit();
             tp_1facial.SuspendLayout();
@@ -711,17 +711,17 @@ namespace SelsaRia
             panel3.Size = new System.Drawing.Size(984, 15);
             panel3.TabIndex = 47;
             // 
-            // dgv_duploFacialControladora
+            // tab_tiposEquipamento
             // 
-            dgv_duploFacialControladora.Controls.Add(tp_comum);
-            dgv_duploFacialControladora.Controls.Add(tp_1facial);
-            dgv_duploFacialControladora.Controls.Add(tp_2facial);
-            dgv_duploFacialControladora.Location = new System.Drawing.Point(12, 355);
-            dgv_duploFacialControladora.Name = "dgv_duploFacialControladora";
-            dgv_duploFacialControladora.SelectedIndex = 0;
-            dgv_duploFacialControladora.Size = new System.Drawing.Size(654, 224);
-            dgv_duploFacialControladora.TabIndex = 48;
-            dgv_duploFacialControladora.TabStop = false;
+            tab_tiposEquipamento.Controls.Add(tp_comum);
+            tab_tiposEquipamento.Controls.Add(tp_1facial);
+            tab_tiposEquipamento.Controls.Add(tp_2facial);
+            tab_tiposEquipamento.Location = new System.Drawing.Point(12, 355);
+            tab_tiposEquipamento.Name = "tab_tiposEquipamento";
+            tab_tiposEquipamento.SelectedIndex = 0;
+            tab_tiposEquipamento.Size = new System.Drawing.Size(654, 224);
+            tab_tiposEquipamento.TabIndex = 48;
+            tab_tiposEquipamento.TabStop = false;
             // 
             // tp_comum
             // 
@@ -891,7 +891,7 @@ namespace SelsaRia
             BackColor = System.Drawing.SystemColors.Control;
             ClientSize = new System.Drawing.Size(984, 635);
             Controls.Add(tb_log);
-            Controls.Add(dgv_duploFacialControladora);
+            Controls.Add(tab_tiposEquipamento);
             Controls.Add(panel3);
             Controls.Add(panel2);
             Controls.Add(configuraçõesEquip);
@@ -908,7 +908,7 @@ namespace SelsaRia
             tp_Configuracoes.PerformLayout();
             tp_Avancadas.ResumeLayout(false);
             tp_Avancadas.PerformLayout();
-            dgv_duploFacialControladora.ResumeLayout(false);
+            tab_tiposEquipamento.ResumeLayout(false);
             tp_comum.ResumeLayout(false);
             tp_comum.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(dgv_comum)).EndInit();

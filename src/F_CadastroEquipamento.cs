@@ -58,7 +58,7 @@ namespace SelsaRia {
         private Label lb_sentidoGiroFacial2;
         private ComboBox cb_sentidoGiroFacial1;
         private Label lb_sentidoGiroFacial1;
-        private TabControl dgv_duploFacialControladora;
+        private TabControl tab_tiposEquipamento;
         private TabPage tp_comum;
         private TabPage tp_1facial;
         private TabPage tp_2facial;
