@@ -329,9 +329,7 @@ namespace SelsaRia {
             }
 
             // Junta as partes com pontos
-            string ipFormatado = string.Join(".", parts);
-
-            return ipFormatado;
+            return string.Join(".", parts);
         }
 
         /// <summary>
