@@ -242,8 +242,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                var selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView rowView)
+                if (cb_Modelos.SelectedItem is DataRowView rowView)
                 {
                     // Acessa o valor do campo `N_IDMODELO` em vez do índice.
                     int modelo = Convert.ToInt32(rowView["N_IDMODELO"]);
@@ -358,7 +357,7 @@ namespace SelsaRia
         private void enviaOperacaoControlID()
         {
             string urlIdFace = $"{mtb_controladora.Text}/";
-            string bioNome = $"{tb_nomeEquipamento.Text}";
+            string bioNome = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
 
@@ -399,14 +398,14 @@ namespace SelsaRia
                 {
                     // Takes the fourth piece when the reply is split on double quotes. For
                     // {"session":"abc"} the pieces are {, session, :, abc, }, so index 3 is abc.
-                    session = resultado.Split('\"')[3].ToString();
+                    session = resultado.Split('\"')[3];
                     tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
                 }
 
                 tb_log.Text += $"\r\n[{DateTime.Now}] Enviando modo de operação para o equipamento: {bioNome}";
                 string modeoperacao = "{\"catra\":{\"operation_mode\":\"" + operation_mode + "\"}}";
 
-                var resultadocreate = WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
+                WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
 
                 // This line is reached whenever Send returns without throwing. The reply body is
                 // not examined.
@@ -426,7 +425,7 @@ namespace SelsaRia
         private void enviaOperacaoNEXT()
         {
             string urlIdFace = $"{mtb_controladora.Text}/";
-            string bioNome = $"{tb_nomeEquipamento.Text}";
+            string bioNome = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
             if (cb_padrao.Checked)
@@ -461,14 +460,14 @@ namespace SelsaRia
 
                 if (resultado.Contains("session"))
                 {
-                    session = resultado.Split('\"')[3].ToString();
+                    session = resultado.Split('\"')[3];
                     tb_log.Text += $"\r\n[{DateTime.Now}] Login realizado com sucesso!";
                 }
 
                 tb_log.Text += $"\r\n[{DateTime.Now}] Enviando modo de operação para o equipamento: {bioNome}";
                 string modeoperacao = "{\"sec_box\":{\"catra_default_fsm\":\"" + operation_mode + "\"}}";
 
-                var resultadocreate = WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
+                WebJson.Send($"http://{urlIdFace}set_configuration", modeoperacao, session);
 
                 tb_log.Text += $"\r\n[{DateTime.Now}] Modo de operação enviado com sucesso no equipamento: {bioNome}\r\n";
             }
@@ -484,8 +483,8 @@ namespace SelsaRia
         /// </summary>
         private async void enviaOperacaoJallevo()
         {
-            string EquipErro = $"{mtb_controladora.Text}";
-            string nomeEquipErro = $"{tb_nomeEquipamento.Text}";
+            string ipControladora = mtb_controladora.Text;
+            string nomeEquipErro = tb_nomeEquipamento.Text;
             string operation_mode = "";
 
             if (cb_padrao.Checked)
@@ -523,7 +522,7 @@ namespace SelsaRia
 
             // inverteGiro is always sent as 2 here, independent of cb_inverteGiro, and the port
             // comes from tb_Porta.
-            var url = $"http://{EquipErro}:{tb_Porta.Text}/setConfigGiro?sentidoGiroID={operation_mode}&inverteGiro=2";
+            var url = $"http://{ipControladora}:{tb_Porta.Text}/setConfigGiro?sentidoGiroID={operation_mode}&inverteGiro=2";
 
             using (HttpClient client = new HttpClient())
             {

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using Globais = SelsaRia.Globais;
 
 namespace SelsaRia
 {
@@ -202,8 +201,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                object selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView dataRowView)
+                if (cb_Modelos.SelectedItem is DataRowView dataRowView)
                 {
                     // Convert.ToInt32 throws if N_IDMODELO is DBNull or not numeric.
                     int itemSelecionado = Convert.ToInt32(dataRowView["N_IDMODELO"]);
@@ -346,8 +344,7 @@ namespace SelsaRia
         {
             if (cb_Modelos.SelectedItem != null)
             {
-                object selectedItem = cb_Modelos.SelectedItem;
-                if (selectedItem is DataRowView dataRowView)
+                if (cb_Modelos.SelectedItem is DataRowView dataRowView)
                 {
                     int itemSelecionado = Convert.ToInt32(dataRowView["N_IDMODELO"]);
                     switch (itemSelecionado)
