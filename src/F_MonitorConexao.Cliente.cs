@@ -35,12 +35,11 @@ namespace SelsaRia
                 {
                     string ip = ((IPEndPoint)clientSocket.RemoteEndPoint).Address.ToString();
                     string ipPadrao = string.Join(".", ip.Split('.').Select(s => s.PadLeft(3, '0')));
-                    string dadosBody = requestText.ToString();
                     var pattern = "\\\"name\\\" *: *\\\"([^\\\"]+)\\\"";
-                    Match match = Regex.Match(dadosBody, pattern);
+                    Match match = Regex.Match(requestText, pattern);
                     if (match.Success)
                     {
-                        Globais.nomeEventoDeGiro = match.Groups[1].Value.ToString();
+                        Globais.nomeEventoDeGiro = match.Groups[1].Value;
                         Globais.textoLog = Globais.textoLog + "\r\nClient IP: " + ipPadrao + "\r\nNome do Evento: " + Globais.nomeEventoDeGiro;
                     }
                     SendEmptyResponse(clientSocket);

@@ -164,11 +164,9 @@ namespace SelsaRia
                         Globais.horarioNoIntervalo = false;
                     }
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -415,11 +413,9 @@ namespace SelsaRia
 
                     Globais.horarioNoIntervalo = acessoHorarioPermitido;
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -480,8 +476,7 @@ namespace SelsaRia
                     // Verificar EquipamentosRegras
                     string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = {regraId} AND N_IDEQUIPAMENTO = {idEquip} ";
 
-                    DataTable resultRegra = new DataTable();
-                    resultRegra = Banco.RodaScript(consultEquipRegra);
+                    DataTable resultRegra = Banco.RodaScript(consultEquipRegra);
                     if (resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
@@ -779,11 +774,9 @@ namespace SelsaRia
 
                     Globais.horarioNoIntervalo = acessoHorarioPermitido;
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -840,8 +833,7 @@ namespace SelsaRia
 
                     // Verificar EquipamentosRegras
                     string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = {regraId} AND N_IDEQUIPAMENTO = {idEquip} ";
-                    DataTable resultRegra = new DataTable();
-                    resultRegra = Banco.RodaScript(consultEquipRegra);
+                    DataTable resultRegra = Banco.RodaScript(consultEquipRegra);
                     if (resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
@@ -1021,7 +1013,7 @@ namespace SelsaRia
                 // Capturar o valor de "component_id"
                 string pattern = @"component_id=(\d+)";
 
-                Match match = Regex.Match(requestData.ToString(), pattern);
+                Match match = Regex.Match(requestData, pattern);
 
                 if (match.Success && long.TryParse(match.Groups[1].Value, out long componentId))
                 {
@@ -1030,7 +1022,7 @@ namespace SelsaRia
 
                 // Capturar o valor de "user_id"
                 pattern = @"user_id=(\d+)";
-                match = Regex.Match(requestData.ToString(), pattern);
+                match = Regex.Match(requestData, pattern);
                 if (match.Success)
                 {
                     Globais.idAluno = match.Groups[1].Value; // Acessa apenas o valor do grupo 1
@@ -1045,7 +1037,7 @@ namespace SelsaRia
 
                 // Capturar o valor de "user_name"
                 pattern = @"user_name=([^&]+)";
-                match = Regex.Match(requestData.ToString(), pattern);
+                match = Regex.Match(requestData, pattern);
                 if (match.Success)
                 {
                     Globais.nomeAlunoReconhecido = WebUtility.UrlDecode(match.Groups[1].Value); // Nome do aluno
@@ -1149,11 +1141,9 @@ namespace SelsaRia
                     Globais.horarioNoIntervalo = false;
                 }
 
-                string requestDataDeviceCom = requestData.ToString();
-
                 // Padrão regex para capturar o valor de "time"
                 string timePatternDeviceCom = @"time=(\d+)";
-                Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                 if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                 {
@@ -1249,7 +1239,7 @@ namespace SelsaRia
                             resultIPcameraFacial = resultado.Rows[0]["N_SENTIDO"].ToString();
                             sIDMODELO = resultado.Rows[0]["N_SIDMODELO"].ToString();
                             inverteGiro = resultado.Rows[0]["N_INVERTEGIRO"] == DBNull.Value
-                                ? (string)null
+                                ? null
                                 : resultado.Rows[0]["N_INVERTEGIRO"].ToString();
                         }
                     }

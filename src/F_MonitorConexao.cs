@@ -191,8 +191,7 @@ namespace SelsaRia {
 
 
             string query = "SELECT N_IDBIO FROM tb_configuracoesGerais";
-            DataTable dataTable = new DataTable();
-            dataTable = Banco.RodaScript(query);
+            DataTable dataTable = Banco.RodaScript(query);
             // The helper is started only when the first row's N_IDBIO value reads exactly "1".
             if (dataTable.Rows.Count > 0 && dataTable.Rows[0]["N_IDBIO"].ToString() == "1") {
                 // Caminho do outro executável
