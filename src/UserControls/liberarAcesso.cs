@@ -39,7 +39,7 @@ namespace SelsaRia.UserControls
             string getNomeEquip = $"SELECT N_IDEQUIP as 'ID', T_NOMEEQUIPAMENTO as 'EQUIPAMENTO', N_IPEQUIPAMENTO as 'IP' FROM tb_equipamento";
 
             dataGridView2.DataSource = Banco.RodaScript(getNomeEquip);
-            (dataGridView2.Columns[3].DefaultCellStyle.Format) = @"000\.000\.000\.000";
+            dataGridView2.Columns[3].DefaultCellStyle.Format = @"000\.000\.000\.000";
             dataGridView2.Columns[0].Width = 45;
             dataGridView2.Columns[1].Width = 55;
 
