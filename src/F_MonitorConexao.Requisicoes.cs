@@ -296,7 +296,7 @@ namespace SelsaRia
             else if (requestData.StartsWith("POST /API/recebeAcessos"))
             {
                 //Declara variaveis
-                string desativadoUsuario = "";
+                string usuarioAtivo = "";
                 string regraId = "";
                 int acessoStatus = 2;
 
@@ -325,7 +325,7 @@ namespace SelsaRia
                     {
                         // Obtém os valores específicos das colunas
                         DataRow row = dataTable.Rows[0];
-                        desativadoUsuario = row["N_ATIVO"].ToString();
+                        usuarioAtivo = row["N_ATIVO"].ToString();
                         regraId = row["N_IDREGRADEACESSO"].ToString();
                         Globais.guardaTipoAcesso = row["N_TIPO"].ToString();
 
@@ -462,7 +462,7 @@ namespace SelsaRia
                     //-------------------------------------------------------------------------------------------------------------
 
                     // Verificar se o acesso é permitido
-                    if (desativadoUsuario == "1")
+                    if (usuarioAtivo == "1")
                     {
                         // Acesso liberado se N_ATIVO for 1
                         acessoStatus = 1;
@@ -553,7 +553,7 @@ namespace SelsaRia
                         validadePermitida = true;
                     }
                     //-------------------------------------------------------------------------------------------------------------
-                    if (creditoPermitido & validadePermitida & desativadoUsuario == "1" & resultRegra.Rows.Count > 0)
+                    if (creditoPermitido & validadePermitida & usuarioAtivo == "1" & resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }
@@ -638,7 +638,7 @@ namespace SelsaRia
             else if (requestData.StartsWith("POST /API/recebeSenha"))
             {
                 // Processa a API - Liberar acesso por senha
-                string desativadoUsuario = "";
+                string usuarioAtivo = "";
                 string regraId = "";
                 int acessoStatus = 2; // Status de acesso
 
@@ -682,7 +682,7 @@ namespace SelsaRia
                         // Obtém os valores específicos das colunas
                         DataRow row = dataTable.Rows[0];
                         string senhaBanco = row["N_SENHADEACESSO"].ToString(); // Senha do banco
-                        desativadoUsuario = row["N_ATIVO"].ToString(); // Status ativo
+                        usuarioAtivo = row["N_ATIVO"].ToString(); // Status ativo
                         regraId = row["N_IDREGRADEACESSO"].ToString(); // ID da regra
                         Globais.guardaTipoAcesso = row["N_TIPO"].ToString();
 
@@ -822,7 +822,7 @@ namespace SelsaRia
                     // -------------------------------------------------------------------------------------------------------------
 
                     // Verificar se o acesso é permitido
-                    if (desativadoUsuario == "1")
+                    if (usuarioAtivo == "1")
                     {
                         acessoStatus = 1; // Liberado
                     }
@@ -904,7 +904,7 @@ namespace SelsaRia
                     }
 
                     // Finalização da validação
-                    if (creditoPermitido && validadePermitida && desativadoUsuario == "1" && resultRegra.Rows.Count > 0)
+                    if (creditoPermitido && validadePermitida && usuarioAtivo == "1" && resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }
@@ -1003,7 +1003,7 @@ namespace SelsaRia
             }
             else if (requestData.StartsWith("POST /API/new_user_identified.fcgi"))
             {
-                string desativadoUsuario = string.Empty;
+                string usuarioAtivo = string.Empty;
                 string regraId = string.Empty;
                 int acessoStatus = 2; // Status de acesso
                 bool creditoPermitido = false;
@@ -1160,7 +1160,7 @@ namespace SelsaRia
                 {
                     // Obtém os valores específicos das colunas
                     DataRow row = dataTable.Rows[0];
-                    desativadoUsuario = row[2].ToString(); // Índice 2 representa a coluna N_ATIVO
+                    usuarioAtivo = row[2].ToString(); // Índice 2 representa a coluna N_ATIVO
                     regraId = row[4].ToString(); // Índice 4 representa a coluna N_IDREGRADEACESSO
                     Globais.guardaTipoAcesso = row[3].ToString();
 
@@ -1258,7 +1258,7 @@ namespace SelsaRia
                         // Inicializa a variável
                         bool validadePermitida = false;
 
-                        if (desativadoUsuario == "1")
+                        if (usuarioAtivo == "1")
                         {
                             //Busca em EquipamentosRegras
                             string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = '{regraId}' AND N_IDEQUIPAMENTO = '{idEquip}'";
@@ -2060,7 +2060,7 @@ namespace SelsaRia
                         // Inicializa a variável
                         bool validadePermitida = false;
 
-                        if (desativadoUsuario == "1")
+                        if (usuarioAtivo == "1")
                         {
                             //Busca em EquipamentosRegras
                             string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = '{regraId}' AND N_IDEQUIPAMENTO = '{idEquip}'";
