@@ -1176,7 +1176,7 @@ namespace SelsaRia
 
                     object idEquip = ""; // Tipo object para armazenar o ID
                     string inverteGiro = string.Empty; // Para armazenar se o giro é invertido
-                    string resultIPcameraFacial = string.Empty;
+                    string sentidoLeitor = string.Empty;
 
 
                     // Obtém o endereço IP do cliente a partir do clientSocket
@@ -1236,7 +1236,7 @@ namespace SelsaRia
                         if (resultado.Rows.Count > 0)
                         {
                             idEquip = resultado.Rows[0]["N_IDEQUIP"];
-                            resultIPcameraFacial = resultado.Rows[0]["N_SENTIDO"].ToString();
+                            sentidoLeitor = resultado.Rows[0]["N_SENTIDO"].ToString();
                             sIDMODELO = resultado.Rows[0]["N_SIDMODELO"].ToString();
                             inverteGiro = resultado.Rows[0]["N_INVERTEGIRO"] == DBNull.Value
                                 ? null
@@ -1462,15 +1462,15 @@ namespace SelsaRia
                                 if (Globais.horarioNoIntervalo)
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -1528,15 +1528,15 @@ namespace SelsaRia
                                 else
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -2264,15 +2264,15 @@ namespace SelsaRia
                                 if (Globais.horarioNoIntervalo)
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -2330,15 +2330,15 @@ namespace SelsaRia
                                 else
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
