@@ -72,7 +72,7 @@ namespace SelsaRia.UserControls
 
             // Column 0 of dataGridView2 is the designer's "Enviar" checkbox, so the bound columns
             // ID, EQUIPAMENTO and IP sit at 1, 2 and 3. Cells[3] is the IP and Cells[2] is the
-            // equipment name, even though the local names say otherwise.
+            // equipment name.
             foreach (DataGridViewRow row in dataGridView2.Rows)
             {
                 // FormattedValue is read so that an unticked cell whose value is null counts as
@@ -81,12 +81,12 @@ namespace SelsaRia.UserControls
                 {
                     contChecked++;
                     valida = true;
-                    string idFields = row.Cells[3].Value.ToString();
-                    string nameFields = row.Cells[2].Value.ToString();
+                    string ipEquipamento = row.Cells[3].Value.ToString();
+                    string nomeEquipamento = row.Cells[2].Value.ToString();
 
                     // Each entry is packed as "ip|name|id" and split again below. An IP or name that
                     // contains '|' would shift the fields.
-                    listaIPs.Add(idFields + "|" + nameFields + "|" + row.Cells[1].Value);
+                    listaIPs.Add(ipEquipamento + "|" + nomeEquipamento + "|" + row.Cells[1].Value);
                 }
             }
             if (valida == true)
@@ -430,10 +430,10 @@ namespace SelsaRia.UserControls
                 {
                     contChecked++;
                     valida = true;
-                    string idFields = row.Cells[3].Value.ToString();
-                    string nameFields = row.Cells[2].Value.ToString();
+                    string ipEquipamento = row.Cells[3].Value.ToString();
+                    string nomeEquipamento = row.Cells[2].Value.ToString();
 
-                    listaIPs2.Add(idFields + "|" + nameFields + "|" + row.Cells[1].Value);
+                    listaIPs2.Add(ipEquipamento + "|" + nomeEquipamento + "|" + row.Cells[1].Value);
                 }
             }
             if (valida == true)
