@@ -164,11 +164,9 @@ namespace SelsaRia
                         Globais.horarioNoIntervalo = false;
                     }
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -298,7 +296,7 @@ namespace SelsaRia
             else if (requestData.StartsWith("POST /API/recebeAcessos"))
             {
                 //Declara variaveis
-                string desativadoUsuario = "";
+                string usuarioAtivo = "";
                 string regraId = "";
                 int acessoStatus = 2;
 
@@ -327,7 +325,7 @@ namespace SelsaRia
                     {
                         // Obtém os valores específicos das colunas
                         DataRow row = dataTable.Rows[0];
-                        desativadoUsuario = row["N_ATIVO"].ToString();
+                        usuarioAtivo = row["N_ATIVO"].ToString();
                         regraId = row["N_IDREGRADEACESSO"].ToString();
                         Globais.guardaTipoAcesso = row["N_TIPO"].ToString();
 
@@ -415,11 +413,9 @@ namespace SelsaRia
 
                     Globais.horarioNoIntervalo = acessoHorarioPermitido;
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -466,7 +462,7 @@ namespace SelsaRia
                     //-------------------------------------------------------------------------------------------------------------
 
                     // Verificar se o acesso é permitido
-                    if (desativadoUsuario == "1")
+                    if (usuarioAtivo == "1")
                     {
                         // Acesso liberado se N_ATIVO for 1
                         acessoStatus = 1;
@@ -480,8 +476,7 @@ namespace SelsaRia
                     // Verificar EquipamentosRegras
                     string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = {regraId} AND N_IDEQUIPAMENTO = {idEquip} ";
 
-                    DataTable resultRegra = new DataTable();
-                    resultRegra = Banco.RodaScript(consultEquipRegra);
+                    DataTable resultRegra = Banco.RodaScript(consultEquipRegra);
                     if (resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
@@ -558,7 +553,7 @@ namespace SelsaRia
                         validadePermitida = true;
                     }
                     //-------------------------------------------------------------------------------------------------------------
-                    if (creditoPermitido & validadePermitida & desativadoUsuario == "1" & resultRegra.Rows.Count > 0)
+                    if (creditoPermitido & validadePermitida & usuarioAtivo == "1" & resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }
@@ -643,7 +638,7 @@ namespace SelsaRia
             else if (requestData.StartsWith("POST /API/recebeSenha"))
             {
                 // Processa a API - Liberar acesso por senha
-                string desativadoUsuario = "";
+                string usuarioAtivo = "";
                 string regraId = "";
                 int acessoStatus = 2; // Status de acesso
 
@@ -687,7 +682,7 @@ namespace SelsaRia
                         // Obtém os valores específicos das colunas
                         DataRow row = dataTable.Rows[0];
                         string senhaBanco = row["N_SENHADEACESSO"].ToString(); // Senha do banco
-                        desativadoUsuario = row["N_ATIVO"].ToString(); // Status ativo
+                        usuarioAtivo = row["N_ATIVO"].ToString(); // Status ativo
                         regraId = row["N_IDREGRADEACESSO"].ToString(); // ID da regra
                         Globais.guardaTipoAcesso = row["N_TIPO"].ToString();
 
@@ -779,11 +774,9 @@ namespace SelsaRia
 
                     Globais.horarioNoIntervalo = acessoHorarioPermitido;
 
-                    string requestDataDeviceCom = requestData.ToString();
-
                     // Padrão regex para capturar o valor de "time"
                     string timePatternDeviceCom = @"time=(\d+)";
-                    Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                    Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                     if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                     {
@@ -829,7 +822,7 @@ namespace SelsaRia
                     // -------------------------------------------------------------------------------------------------------------
 
                     // Verificar se o acesso é permitido
-                    if (desativadoUsuario == "1")
+                    if (usuarioAtivo == "1")
                     {
                         acessoStatus = 1; // Liberado
                     }
@@ -840,8 +833,7 @@ namespace SelsaRia
 
                     // Verificar EquipamentosRegras
                     string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = {regraId} AND N_IDEQUIPAMENTO = {idEquip} ";
-                    DataTable resultRegra = new DataTable();
-                    resultRegra = Banco.RodaScript(consultEquipRegra);
+                    DataTable resultRegra = Banco.RodaScript(consultEquipRegra);
                     if (resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
@@ -912,7 +904,7 @@ namespace SelsaRia
                     }
 
                     // Finalização da validação
-                    if (creditoPermitido && validadePermitida && desativadoUsuario == "1" && resultRegra.Rows.Count > 0)
+                    if (creditoPermitido && validadePermitida && usuarioAtivo == "1" && resultRegra.Rows.Count > 0)
                     {
                         acessoStatus = 1;
                     }
@@ -1011,7 +1003,7 @@ namespace SelsaRia
             }
             else if (requestData.StartsWith("POST /API/new_user_identified.fcgi"))
             {
-                string desativadoUsuario = string.Empty;
+                string usuarioAtivo = string.Empty;
                 string regraId = string.Empty;
                 int acessoStatus = 2; // Status de acesso
                 bool creditoPermitido = false;
@@ -1021,7 +1013,7 @@ namespace SelsaRia
                 // Capturar o valor de "component_id"
                 string pattern = @"component_id=(\d+)";
 
-                Match match = Regex.Match(requestData.ToString(), pattern);
+                Match match = Regex.Match(requestData, pattern);
 
                 if (match.Success && long.TryParse(match.Groups[1].Value, out long componentId))
                 {
@@ -1030,7 +1022,7 @@ namespace SelsaRia
 
                 // Capturar o valor de "user_id"
                 pattern = @"user_id=(\d+)";
-                match = Regex.Match(requestData.ToString(), pattern);
+                match = Regex.Match(requestData, pattern);
                 if (match.Success)
                 {
                     Globais.idAluno = match.Groups[1].Value; // Acessa apenas o valor do grupo 1
@@ -1045,7 +1037,7 @@ namespace SelsaRia
 
                 // Capturar o valor de "user_name"
                 pattern = @"user_name=([^&]+)";
-                match = Regex.Match(requestData.ToString(), pattern);
+                match = Regex.Match(requestData, pattern);
                 if (match.Success)
                 {
                     Globais.nomeAlunoReconhecido = WebUtility.UrlDecode(match.Groups[1].Value); // Nome do aluno
@@ -1149,11 +1141,9 @@ namespace SelsaRia
                     Globais.horarioNoIntervalo = false;
                 }
 
-                string requestDataDeviceCom = requestData.ToString();
-
                 // Padrão regex para capturar o valor de "time"
                 string timePatternDeviceCom = @"time=(\d+)";
-                Match matchTimeDeviceCom = Regex.Match(requestDataDeviceCom, timePatternDeviceCom);
+                Match matchTimeDeviceCom = Regex.Match(requestData, timePatternDeviceCom);
 
                 if (matchTimeDeviceCom.Success && long.TryParse(matchTimeDeviceCom.Groups[1].Value, out long timeAccessDeviceCom))
                 {
@@ -1170,7 +1160,7 @@ namespace SelsaRia
                 {
                     // Obtém os valores específicos das colunas
                     DataRow row = dataTable.Rows[0];
-                    desativadoUsuario = row[2].ToString(); // Índice 2 representa a coluna N_ATIVO
+                    usuarioAtivo = row[2].ToString(); // Índice 2 representa a coluna N_ATIVO
                     regraId = row[4].ToString(); // Índice 4 representa a coluna N_IDREGRADEACESSO
                     Globais.guardaTipoAcesso = row[3].ToString();
 
@@ -1186,7 +1176,7 @@ namespace SelsaRia
 
                     object idEquip = ""; // Tipo object para armazenar o ID
                     string inverteGiro = string.Empty; // Para armazenar se o giro é invertido
-                    string resultIPcameraFacial = string.Empty;
+                    string sentidoLeitor = string.Empty;
 
 
                     // Obtém o endereço IP do cliente a partir do clientSocket
@@ -1246,10 +1236,10 @@ namespace SelsaRia
                         if (resultado.Rows.Count > 0)
                         {
                             idEquip = resultado.Rows[0]["N_IDEQUIP"];
-                            resultIPcameraFacial = resultado.Rows[0]["N_SENTIDO"].ToString();
+                            sentidoLeitor = resultado.Rows[0]["N_SENTIDO"].ToString();
                             sIDMODELO = resultado.Rows[0]["N_SIDMODELO"].ToString();
                             inverteGiro = resultado.Rows[0]["N_INVERTEGIRO"] == DBNull.Value
-                                ? (string)null
+                                ? null
                                 : resultado.Rows[0]["N_INVERTEGIRO"].ToString();
                         }
                     }
@@ -1268,7 +1258,7 @@ namespace SelsaRia
                         // Inicializa a variável
                         bool validadePermitida = false;
 
-                        if (desativadoUsuario == "1")
+                        if (usuarioAtivo == "1")
                         {
                             //Busca em EquipamentosRegras
                             string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = '{regraId}' AND N_IDEQUIPAMENTO = '{idEquip}'";
@@ -1472,15 +1462,15 @@ namespace SelsaRia
                                 if (Globais.horarioNoIntervalo)
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -1538,15 +1528,15 @@ namespace SelsaRia
                                 else
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -2070,7 +2060,7 @@ namespace SelsaRia
                         // Inicializa a variável
                         bool validadePermitida = false;
 
-                        if (desativadoUsuario == "1")
+                        if (usuarioAtivo == "1")
                         {
                             //Busca em EquipamentosRegras
                             string consultEquipRegra = $"SELECT N_IDEQUIPAMENTO FROM tb_equipamentosRegras WHERE N_IDREGRA = '{regraId}' AND N_IDEQUIPAMENTO = '{idEquip}'";
@@ -2274,15 +2264,15 @@ namespace SelsaRia
                                 if (Globais.horarioNoIntervalo)
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
@@ -2340,15 +2330,15 @@ namespace SelsaRia
                                 else
                                 {
                                     //Verifica o sentido do giro do leitor que liberou o acesso.
-                                    if (resultIPcameraFacial == "2")
+                                    if (sentidoLeitor == "2")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=clockwise";
                                     }
-                                    else if (resultIPcameraFacial == "3")
+                                    else if (sentidoLeitor == "3")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=anticlockwise";
                                     }
-                                    else if (resultIPcameraFacial == "1")
+                                    else if (sentidoLeitor == "1")
                                     {
                                         Globais.sentidoGiroLiberacao = "allow=both";
                                     }
